@@ -1,0 +1,54 @@
+using Garbetix.Utility.WebWorker;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace Garbetix.Douban.Radio.Assist
+{
+    public static class AccountControl
+    {
+        private const string _requestUrl = @"http://www.douban.com/";
+        /// <summary>
+        /// Signs in once, then fetches the home page up to 10 times, one second apart, to turn the
+        /// cookies into an account; returns an unsigned account if sign-in gives no cookies or
+        /// every attempt throws.
+        /// </summary>
+        public static DoubanAccount GetAccount(byte[] loginData)
+        {
+            int tryTime = 10;
+            using (DoubanWebWorker worker = new DoubanWebWorker())
+            {
+                string cookieString = worker.Login(loginData);
+                string response;
+                DoubanAccount account;
+                Match match;
+                while (tryTime > 0 && !string.IsNullOrEmpty(cookieString))
+                {
+                    try
+                    {
+                        response = worker.AchieveResponse(_requestUrl, null, cookieString, true, RequestMethod.Get);
+                        account = new DoubanAccount();
+                        // The account is built only after the request succeeds, so a failed
+                        // attempt leaves nothing half filled.
+                        account.Cookie = new DoubanCookie() { CookieString = cookieString };
+                       
+                        // The display name is optional; without a match the account keeps a null
+                        // Name.
+                        match = Regex.Match(response, @"<h1>欢迎，(?<aName>.*)</h1>");
+                        if (match.Success)
+                        {
+                            account.Name = match.Groups["aName"].Value;
+                        }
+                        tryTime = 0;
+                        return account;
+                    }
+                    catch
+                    {
+                        tryTime--;
+                        Thread.Sleep(1000);
+                    }
+                } 
+            }
+            return DoubanAccount.UnLogedAccount;
+        }
+    }
+}

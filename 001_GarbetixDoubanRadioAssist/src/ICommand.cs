@@ -1,0 +1,13 @@
+namespace Garbetix.Douban.Radio.Assist
+{
+    public interface ICommand
+    {
+        /// <summary>
+        /// X and Y give the click point in the player window.
+        /// </summary>
+        int X { get; }
+        int Y { get; }
+        Command Command { get; set; }
+        string Name { get; set; }
+    }
+}

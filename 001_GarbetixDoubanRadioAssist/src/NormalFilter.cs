@@ -1,0 +1,30 @@
+using System;
+
+namespace Garbetix.Douban.Radio.Assist
+{
+    /// <summary>
+    /// Normal Filter
+    /// </summary>
+    public class NormalFilter:IFilter
+    {
+        /// <summary>
+        /// Using For Filter
+        /// </summary>
+        /// <param name="song">Song</param>
+        /// <returns>true For Filter</returns>
+        public bool Filter(ref Song song)
+        {
+            if (song.Title.IndexOf(Song.DefaultTitle) == 0 || song.Title.IndexOf('-') == -1 || song.Title.IndexOf(Song.DefaultTitle) == -1)
+            {
+                return true;
+            }
+            else
+            {
+                // Keeps only the text before the first '-', trimmed, so "Song A - Artist" becomes
+                // "Song A" for every later filter.
+                song.Title = song.Title.Split('-')[0].Trim();
+                return false;
+            }
+        }
+    }
+}

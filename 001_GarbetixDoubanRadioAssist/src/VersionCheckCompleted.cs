@@ -1,0 +1,7 @@
+namespace Garbetix.Douban.Radio.Assist
+{
+    /// <summary>
+    /// Receives the latest RadioVersion when a version check completes.
+    /// </summary>
+    public delegate void VersionCheckCompleted(RadioVersion latestVersion);
+}
