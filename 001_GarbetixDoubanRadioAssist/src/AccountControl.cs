@@ -7,6 +7,27 @@ namespace Garbetix.Douban.Radio.Assist
     public static class AccountControl
     {
         private const string _requestUrl = @"http://www.douban.com/";
+        private const string _namePattern = @"<h1>欢迎，(?<aName>.*)</h1>";
+
+        /// <summary>
+        /// The account of a page and its cookies: logged in when the session cookie is there, and
+        /// then named from the page when the page holds the name.
+        /// </summary>
+        public static DoubanAccount GetAccount(string doc, DoubanCookie cookie)
+        {
+            DoubanAccount account = DoubanAccount.UnLogedAccount;
+            account.Cookie = cookie;
+            if (account.IsLoged)
+            {
+                Match match = Regex.Match(doc, _namePattern);
+                if (match.Success)
+                {
+                    account.Name = match.Groups["aName"].Value;
+                }
+            }
+            return account;
+        }
+
         /// <summary>
         /// Signs in once, then fetches the home page up to 10 times, one second apart, to turn the
         /// cookies into an account; returns an unsigned account if sign-in gives no cookies or
@@ -25,7 +46,7 @@ namespace Garbetix.Douban.Radio.Assist
                 {
                     try
                     {
-                        response = worker.AchieveResponse(_requestUrl, null, cookieString, true, RequestMethod.Get);
+                        response = worker.AchieveResponse(_requestUrl, null, cookieString, true, RequestMethod.GET);
                         account = new DoubanAccount();
                         // The account is built only after the request succeeds, so a failed
                         // attempt leaves nothing half filled.
@@ -33,7 +54,7 @@ namespace Garbetix.Douban.Radio.Assist
                        
                         // The display name is optional; without a match the account keeps a null
                         // Name.
-                        match = Regex.Match(response, @"<h1>欢迎，(?<aName>.*)</h1>");
+                        match = Regex.Match(response, _namePattern);
                         if (match.Success)
                         {
                             account.Name = match.Groups["aName"].Value;

@@ -1,5 +1,6 @@
 // file:Filters/ChineseFilter.cs
 //
+using Garbetix.Douban.Radio.Filter;
 
 namespace Garbetix.Douban.Radio.Assist
 {
@@ -8,6 +9,13 @@ namespace Garbetix.Douban.Radio.Assist
     /// </summary>
     public class ChineseFilter:IFilter
     {
+        /// <summary>
+        /// Key of the built-in Chinese filter
+        /// </summary>
+        public string Name
+        {
+            get { return "#CN"; }
+        }
         /// <summary>
         /// Using For Filter
         /// </summary>

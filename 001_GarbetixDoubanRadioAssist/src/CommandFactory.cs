@@ -9,30 +9,33 @@ namespace Garbetix.Douban.Radio.Assist
         {
             switch (command)
             {
-                case Command.Control:
+                case Command.Play:
                     return new ControlCommand(radioType);
-                case Command.Del:
+                case Command.Drop:
                     // Delete exists only in the private radio; elsewhere it becomes a generic
-                    // command.
-                    if(radioType==RadioType.PrivateRadio)
+                    // command. All asks for every type's commands, the private radio's among them.
+                    if(radioType==RadioType.Mhz || radioType==RadioType.All)
                     {
                         return new DelCommand(radioType);
                     }
                     return new OtherCommand(radioType);
                 case Command.Fav:
                     return new FavCommand(radioType);
+                case Command.FavUnFav:
+                    // The separate unlike key clicks the same heart, under its own hotkey ID.
+                    return new FavCommand(radioType, Command.FavUnFav);
                 case Command.Next:
                     return new NextCommand(radioType);
-                case Command.Filter:
+                case Command.NextW:
                     return new FilterCommand(radioType);
                 case Command.Search:
                     OtherCommand search=new OtherCommand(radioType);
                     search.Command = Command.Search;
                     search.Name = "搜索";
                     return search;
-                case Command.Notify:
+                case Command.Mhz:
                     OtherCommand notify=new OtherCommand(radioType);
-                    notify.Command = Command.Notify;
+                    notify.Command = Command.Mhz;
                     notify.Name = "显示";
                     return notify;
                 // Generic commands keep the requested command value but have no position of their
@@ -51,7 +54,7 @@ namespace Garbetix.Douban.Radio.Assist
     /// </summary>
     public class ControlCommand:ICommand
     {
-        private RadioType _radioType = RadioType.PrivateRadio;
+        private RadioType _radioType = RadioType.Mhz;
         public ControlCommand(RadioType radioType)
         {
             _radioType = radioType ;
@@ -71,7 +74,7 @@ namespace Garbetix.Douban.Radio.Assist
         {
             get
             {
-                return Command.Control;
+                return Command.Play;
             }
             set
             {
@@ -89,14 +92,24 @@ namespace Garbetix.Douban.Radio.Assist
                 ;
             }
         }
+        public string ID
+        {
+            get { return "Hotkey" + Command; }
+        }
     }
 
     public class FavCommand:ICommand
     {
-        private readonly RadioType _radioType = RadioType.PrivateRadio;
+        private readonly RadioType _radioType = RadioType.Mhz;
+        private readonly Command _hotkeyCommand = Command.Fav;
         public FavCommand(RadioType radioType)
         {
             _radioType = radioType;
+        }
+        public FavCommand(RadioType radioType, Command hotkeyCommand)
+        {
+            _radioType = radioType;
+            _hotkeyCommand = hotkeyCommand;
         }
         /// <summary>
         /// The favourite button moves to 332 in the public radio; 332,145 is the delete button's
@@ -108,7 +121,7 @@ namespace Garbetix.Douban.Radio.Assist
             {
                 switch(_radioType)
                 {
-                    case RadioType.PublicRadio:
+                    case RadioType.Liked:
                         return 332; 
                     default:
                         return 282;                        
@@ -143,12 +156,19 @@ namespace Garbetix.Douban.Radio.Assist
                 ;
             }
         }
+        /// <summary>
+        /// Fav, or FavUnFav for the separate unlike key, while Command stays Fav.
+        /// </summary>
+        public string ID
+        {
+            get { return "Hotkey" + _hotkeyCommand; }
+        }
     }
 
 
     public class DelCommand : ICommand
     {
-        private RadioType _radioType = RadioType.PrivateRadio;
+        private RadioType _radioType = RadioType.Mhz;
         public DelCommand(RadioType radioType)
         {
             _radioType = radioType;
@@ -165,7 +185,7 @@ namespace Garbetix.Douban.Radio.Assist
         {
             get
             {
-                return Command.Del;
+                return Command.Drop;
             }
             set
             {
@@ -183,6 +203,10 @@ namespace Garbetix.Douban.Radio.Assist
             {
                 ;
             }
+        }
+        public string ID
+        {
+            get { return "Hotkey" + Command; }
         }
     }
 }

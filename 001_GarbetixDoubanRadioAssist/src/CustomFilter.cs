@@ -1,6 +1,7 @@
 // file:Filters/CustomFilter.cs
 //
 using System;
+using Garbetix.Douban.Radio.Filter;
 
 namespace Garbetix.Douban.Radio.Assist
 {
@@ -17,6 +18,13 @@ namespace Garbetix.Douban.Radio.Assist
         public CustomFilter(string key)
         {
             this._key = key;
+        }
+        /// <summary>
+        /// The key is the filter's name
+        /// </summary>
+        public string Name
+        {
+            get { return _key; }
         }
         /// <summary>
         /// Using For Filter

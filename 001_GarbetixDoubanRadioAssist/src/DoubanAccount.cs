@@ -124,7 +124,7 @@ namespace Garbetix.Douban.Radio.Assist
                 DoubanAccount account = new DoubanAccount();
                 account.Cookie = new DoubanCookie();
                 account.Name = string.Empty;
-                account.LogState = LogState.Idle;
+                account.LogState = LogState.UnChanged;
                 return account;
             }
         }

@@ -1,3 +1,5 @@
+using Garbetix.Douban.Radio.Filter;
+
 namespace Garbetix.Douban.Radio.Assist
 {
     /// <summary>
@@ -5,6 +7,13 @@ namespace Garbetix.Douban.Radio.Assist
     /// </summary>
     public class EnglishFilter:IFilter
     {
+        /// <summary>
+        /// Key of the built-in English filter
+        /// </summary>
+        public string Name
+        {
+            get { return "#EN"; }
+        }
         /// <summary>
         /// Using For Filter
         /// </summary>

@@ -1,12 +1,13 @@
 namespace Garbetix.Douban.Radio.Assist
 {
     /// <summary>
-    /// Signed values: Fav is 1, UnFav is -1, and Unknown is 0, the default.
+    /// Signed values: Like is 1, Unlike is -1, and LikeUnlike, the "can't tell" state, is 0, the
+    /// default.
     /// </summary>
     public enum FavState
     {
-        Fav = 1,
-        UnFav = -1,
-        Unknown = 0,
+        Like = 1,
+        Unlike = -1,
+        LikeUnlike = 0,
     }
 }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 
 using Garbetix.Utility;
+using Garbetix.Douban.Radio.Filter;
 
 namespace Garbetix.Douban.Radio.Assist
 {
@@ -38,6 +39,29 @@ namespace Garbetix.Douban.Radio.Assist
                     }
                 }
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Removes the filters the settings dialog manages, the built-in and the custom ones, and
+        /// keeps those that plugins added.
+        /// </summary>
+        public void NormalClear()
+        {
+            lock (ForLock)
+            {
+                List<string> keys = new List<string>();
+                foreach (KeyValuePair<string, IFilter> pair in this)
+                {
+                    if (pair.Value is EnglishFilter || pair.Value is ChineseFilter || pair.Value is CustomFilter)
+                    {
+                        keys.Add(pair.Key);
+                    }
+                }
+                foreach (string key in keys)
+                {
+                    Remove(key);
+                }
             }
         }
 

@@ -2,7 +2,7 @@ namespace Garbetix.Douban.Radio.Assist
 {
     public class FilterCommand : ICommand
     {
-        private RadioType _radioType = RadioType.PrivateRadio;
+        private RadioType _radioType = RadioType.Mhz;
         public FilterCommand(RadioType radioType)
         {
             _radioType = radioType;
@@ -25,9 +25,9 @@ namespace Garbetix.Douban.Radio.Assist
         {
             get
             {
-                return Command.Filter;
+                return Command.NextW;
             }
-            // Assigned values are dropped; Command always reads as Filter.
+            // Assigned values are dropped; Command always reads as NextW.
             set
             {
 
@@ -45,6 +45,11 @@ namespace Garbetix.Douban.Radio.Assist
             {
                 
             }
+        }
+
+        public string ID
+        {
+            get { return "Hotkey" + Command; }
         }
 
         #endregion

@@ -21,10 +21,11 @@ namespace Garbetix.Douban.Radio.Assist
         [DllImport("user32.dll", SetLastError = true)]
         public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
         /// <summary>
-        /// Parses text such as "Ctrl+Alt+F" into modifiers and one key and registers it with the
-        /// command value as hotkey id. Unknown key names are caught, and the method returns false.
+        /// Parses text such as "Ctrl+Alt+F" into modifiers and one key and registers it under the
+        /// hotkey id, a command value or a plugin's. Unknown key names are caught, and the method
+        /// returns false.
         /// </summary>
-        public static bool RegisterHotKey(IntPtr hWnd, string hotKey, Command command)
+        public static bool RegisterHotKey(IntPtr hWnd, string hotKey, int id)
         {
             try
             {
@@ -50,7 +51,7 @@ namespace Garbetix.Douban.Radio.Assist
                 {
                     // Returns true even when Windows rejects the registration, for example because
                     // another program holds the combination.
-                    HotKey.RegisterHotKey(hWnd, (int)command, modifier, key);
+                    HotKey.RegisterHotKey(hWnd, id, modifier, key);
                     return true;
                 }
             }

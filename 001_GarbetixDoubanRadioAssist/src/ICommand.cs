@@ -9,5 +9,9 @@ namespace Garbetix.Douban.Radio.Assist
         int Y { get; }
         Command Command { get; set; }
         string Name { get; set; }
+        /// <summary>
+        /// Name of the setting that holds the command's hotkey.
+        /// </summary>
+        string ID { get; }
     }
 }

@@ -3,9 +3,9 @@ namespace Garbetix.Douban.Radio.Assist
     public enum LogState
     {
         /// <summary>
-        /// Idle is 0, so an unset LogState reads as Idle.
+        /// UnChanged is 0, so an unset LogState reads as UnChanged.
         /// </summary>
-        Idle = 0,
+        UnChanged = 0,
         Logging
     }
 }

@@ -16,6 +16,12 @@ namespace Garbetix.Douban.Radio.Assist
             get { return _handler; }
             set { _handler = value; }
         }
+        /// <summary>
+        /// No window yet; Handler is set once the window is known.
+        /// </summary>
+        public MessageFilter() : this(IntPtr.Zero)
+        {
+        }
         public MessageFilter(IntPtr handler)
         {
             _handler = handler;

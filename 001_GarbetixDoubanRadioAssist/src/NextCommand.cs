@@ -2,7 +2,7 @@ namespace Garbetix.Douban.Radio.Assist
 {
     public class NextCommand : ICommand
     {
-        private RadioType _radioType = RadioType.PrivateRadio;
+        private RadioType _radioType = RadioType.Mhz;
         public NextCommand(RadioType radioType)
         {
             _radioType = radioType;
@@ -45,6 +45,11 @@ namespace Garbetix.Douban.Radio.Assist
             {
                 
             }
+        }
+
+        public string ID
+        {
+            get { return "Hotkey" + Command; }
         }
 
         #endregion

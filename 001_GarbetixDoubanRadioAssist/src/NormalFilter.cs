@@ -1,4 +1,5 @@
 using System;
+using Garbetix.Douban.Radio.Filter;
 
 namespace Garbetix.Douban.Radio.Assist
 {
@@ -7,6 +8,13 @@ namespace Garbetix.Douban.Radio.Assist
     /// </summary>
     public class NormalFilter:IFilter
     {
+        /// <summary>
+        /// Key of the placeholder title filter
+        /// </summary>
+        public string Name
+        {
+            get { return "#Normal"; }
+        }
         /// <summary>
         /// Using For Filter
         /// </summary>

@@ -7,7 +7,7 @@ namespace Garbetix.Douban.Radio.Assist
     {
         private Command _command = Command.Other;
         private string _name = string.Empty;
-        private RadioType _radioType = RadioType.PrivateRadio;
+        private RadioType _radioType = RadioType.Mhz;
 
         public OtherCommand(RadioType radioType)
         {
@@ -50,6 +50,11 @@ namespace Garbetix.Douban.Radio.Assist
             {
                 _name = value;
             }
+        }
+
+        public string ID
+        {
+            get { return "Hotkey" + Command; }
         }
 
         #endregion

@@ -6,9 +6,9 @@ namespace Garbetix.Douban.Radio.Assist
         /// Normal is 0, the default, and the rest follow as 1 through 4.
         /// </summary>
         Normal = 0,
-        Minimized,
-        TempNormal,
-        TempMinimized,
-        Notify
+        Mini,
+        SwitchNormal,
+        SwitchMini,
+        Hide
     }
 }

@@ -3,10 +3,14 @@ namespace Garbetix.Douban.Radio.Assist
     public enum RadioType
     {
         /// <summary>
-        /// Unknown is -1, so an unset RadioType reads as PrivateRadio.
+        /// Idea, the type the page does not tell, is -1, so an unset RadioType reads as Mhz.
         /// </summary>
-        Unknown = -1,
-        PrivateRadio = 0,
-        PublicRadio = 1
+        Idea = -1,
+        Mhz = 0,
+        Liked = 1,
+        /// <summary>
+        /// Any type: the settings dialog asks for the commands under it.
+        /// </summary>
+        All = 2
     }
 }

@@ -20,6 +20,20 @@ namespace Garbetix.Douban.Radio.Assist
         private const int SET_FEATURE_ON_THREAD_TRUSTED = 0x00000020;   
         private const int SET_FEATURE_ON_THREAD_INTERNET = 0x00000040;    
         private const int SET_FEATURE_ON_THREAD_RESTRICTED = 0x00000080; 
+        private const int INTERNET_OPTION_PROXY = 38;
+        private const int INTERNET_OPEN_TYPE_DIRECT = 1;
+        private const int INTERNET_OPEN_TYPE_PROXY = 3;
+
+        /// <summary>
+        /// INTERNET_PROXY_INFO of wininet.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct InternetProxyInfo
+        {
+            public int dwAccessType;
+            public string lpszProxy;
+            public string lpszProxyBypass;
+        }
 
 
         /// <summary>
@@ -41,6 +55,12 @@ namespace Garbetix.Douban.Radio.Assist
         /// <remarks>IE下有效</remarks>
         [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Auto, EntryPoint = "InternetSetCookie", CallingConvention = CallingConvention.StdCall)] 
         public static extern bool InternetSetCookie(string lpszUrlName, string lbszCookieName, string lpszCookieData);
+
+        /// <summary>
+        /// Sets an internet option of wininet for this process; RefreshIESettings sets the proxy with it.
+        /// </summary>
+        [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+        private static extern bool InternetSetOption(IntPtr hInternet, int dwOption, ref InternetProxyInfo lpBuffer, int dwBufferLength);
 
         /// <summary>
         /// 获取指定窗体或控件指定坐标的颜色。
@@ -231,6 +251,33 @@ namespace Garbetix.Douban.Radio.Assist
             SendMessage(handler, WM_MOUSEMOVE, wparam, lparam);
             SendMessage(handler, WM_LBUTTONDOWN, wparam, lparam);
             SendMessage(handler, WM_LBUTTONUP, wparam, lparam);
+        }
+
+        /// <summary>
+        /// 设置本进程中IE使用的代理，空字符串则直接连接。
+        /// </summary>
+        /// <param name="proxy">代理地址，如 http://127.0.0.1:8080</param>
+        /// <remarks>只有在Windows系统下才有效。</remarks>
+        public static void RefreshIESettings(string proxy)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                InternetProxyInfo proxyInfo = new InternetProxyInfo
+                {
+                    dwAccessType = string.IsNullOrEmpty(proxy) ? INTERNET_OPEN_TYPE_DIRECT : INTERNET_OPEN_TYPE_PROXY,
+                    lpszProxy = proxy,
+                    lpszProxyBypass = "local"
+                };
+                InternetSetOption(IntPtr.Zero, INTERNET_OPTION_PROXY, ref proxyInfo, Marshal.SizeOf(proxyInfo));
+            }
+        }
+
+        /// <summary>
+        /// 使文本可以显示在菜单项中：“&amp;”显示为其本身，而不是助记符。
+        /// </summary>
+        public static string VerifyText(string text)
+        {
+            return text.Replace("&", "&&");
         }
 
         /// <summary>

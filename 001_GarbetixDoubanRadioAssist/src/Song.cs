@@ -29,7 +29,7 @@ namespace Garbetix.Douban.Radio.Assist
             set { _title = value; }
         }
 
-        private FavState _faveState = FavState.Unknown;
+        private FavState _faveState = FavState.LikeUnlike;
 
         public FavState FaveState
         {
@@ -86,7 +86,7 @@ namespace Garbetix.Douban.Radio.Assist
                 {
                     try
                     {
-                        response = _doubanWebWorker.AchieveResponse(url, null, null, true, RequestMethod.Get);
+                        response = _doubanWebWorker.AchieveResponse(url, null, null, true, RequestMethod.GET);
                         tryTime = 0;
                     }
                     catch

@@ -38,7 +38,7 @@ namespace Garbetix.Douban.Radio.Assist
                 {
                     try
                     {
-                        response = worker.AchieveResponse(_requestUrl, null, null, true, RequestMethod.Get);
+                        response = worker.AchieveResponse(_requestUrl, null, null, true, RequestMethod.GET);
                         // The reply must hold Latest, Down and Des fields, each ended by '|', with
                         // the description ended by '<'.
                         string pattern = string.Format(@"Latest=(?<L>[\w\W]*?)\|[\w\W]*?Down=(?<U>[\w\W]*?)\|[\w\W]*?Des=(?<DES>[\w\W]*?)<");

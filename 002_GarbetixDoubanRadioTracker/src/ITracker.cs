@@ -63,6 +63,16 @@ namespace Garbetix.Douban.Radio.Tracker
 		/// </summary>
 		void AddTracker(ITracker tracker);
 		void RemoveTracker(ITracker tracker);
+
+		/// <summary>
+		/// 播放暂停时操作
+		/// </summary>
+		void Pause();
+
+		/// <summary>
+		/// 播放继续时操作
+		/// </summary>
+		void Resume();
 	}
 
 }

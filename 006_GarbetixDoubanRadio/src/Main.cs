@@ -8,6 +8,7 @@ namespace Garbetix.Douban.Radio
     using Microsoft.WindowsAPICodePack.Taskbar;
     using Microsoft.WindowsAPICodePack.Shell;
     using Garbetix.Douban.Radio.Assist;
+    using Garbetix.Douban.Radio.BaseForm;
     using Garbetix.Douban.Radio.Properties;
 
     /// <summary>
@@ -49,9 +50,9 @@ namespace Garbetix.Douban.Radio
             CurrentVersion.VersionMark = "W7";
         }
 
-        protected override void InitialConrols()
+        protected override void InitialControls()
         {
-            base.InitialConrols();
+            base.InitialControls();
             InitialThumbnailButtons();
         }
 
@@ -66,9 +67,9 @@ namespace Garbetix.Douban.Radio
             _btnSwitch.Click += new EventHandler<ThumbnailButtonClickedEventArgs>(_btnSwitch_Click);
         }
 
-        protected override void OnShow()
+        protected override void OnDisplayed()
         {
-            base.OnShow();
+            base.OnDisplayed();
             ConfirmTaskBar();
         }
 
@@ -92,10 +93,10 @@ namespace Garbetix.Douban.Radio
             base.OnSetFav(song);
             switch (song.FaveState)
             {
-                case FavState.Faved:
+                case FavState.Like:
                     UpdateButton(_btnFav, Resources.Fav, "取消", true);
                     break;
-                case FavState.Tobe:
+                case FavState.Unlike:
                     UpdateButton(_btnFav, Resources.UnFav, "我喜欢", true);
                     break;
                 default:
@@ -108,14 +109,14 @@ namespace Garbetix.Douban.Radio
             base.OnSetType(radioType);
             switch (radioType)
             {
-                case RadioType.Channel:
+                case RadioType.Mhz:
                     // Del stays disabled while stopped, matching ConfirmTaskBar.
                     _btnDel.Enabled = _isPlaying;
                     break;
-                case RadioType.Red:
+                case RadioType.Idea:
                     _btnDel.Enabled = _isPlaying;
                     break;
-                case RadioType.Private:
+                case RadioType.Liked:
                     _btnDel.Enabled = false;
                     break;
                 default:
@@ -128,7 +129,7 @@ namespace Garbetix.Douban.Radio
             base.OnExecute(command);
             switch (command)
             {
-                case Command.StateChanged:
+                case Command.Play:
                     ConfirmTaskBar();
                     break;
                 default:
@@ -177,7 +178,7 @@ namespace Garbetix.Douban.Radio
                     _btnNext.Enabled = _isPlaying;
                     _btnFav.Enabled = _isPlaying;
                     // Private radio never allows Del, even while playing.
-                    _btnDel.Enabled = _isPlaying && _currentType != RadioType.Private;
+                    _btnDel.Enabled = _isPlaying && _currentType != RadioType.Liked;
                     _btnSearch.Enabled = _isPlaying;
                 }
             }
@@ -237,7 +238,7 @@ namespace Garbetix.Douban.Radio
 
         private void _btnSearch_Click(object sender, ThumbnailButtonClickedEventArgs e)
         {
-            _defaultSearch.Search(_currentSong.Title);
+            DefaultSearch.Search(_currentSong.Title);
         }
 
         private void _btnSwitch_Click(object sender, ThumbnailButtonClickedEventArgs e)
@@ -285,15 +286,15 @@ namespace Garbetix.Douban.Radio
             }
             else if (button == _btnDel)
             {
-                command = CommandFactory.GetCommand(Command.Del, _currentType);
+                command = CommandFactory.GetCommand(Command.Drop, _currentType);
             }
             else if (button == _btnNext)
             {
-                command = CommandFactory.GetCommand(Command.Skip, _currentType);
+                command = CommandFactory.GetCommand(Command.Next, _currentType);
             }
             else if (button == _btnControl)
             {
-                command = CommandFactory.GetCommand(Command.StateChanged, _currentType);
+                command = CommandFactory.GetCommand(Command.Play, _currentType);
             }
             ExcuteCommand(command);
         }

@@ -596,14 +596,14 @@ namespace Garbetix.Douban.Radio.BaseForm
             // under that command's ID.
             _commands = new Dictionary<Command, TextBox>
             {
-                { Command.Control, textBoxControl },
-                { Command.Like, textBoxFav },
-                { Command.Unlike, textBoxUnFav },
-                { Command.PopSong, textBoxNext },
-                { Command.Delete, textBoxDel },
+                { Command.Play, textBoxControl },
+                { Command.Fav, textBoxFav },
+                { Command.FavUnFav, textBoxUnFav },
+                { Command.Next, textBoxNext },
+                { Command.Drop, textBoxDel },
                 { Command.Search, textBoxSearch },
-                { Command.ToggleDisplay, textBoxDisplay },
-                { Command.ShowStatus, textBoxShow }
+                { Command.Mhz, textBoxDisplay },
+                { Command.PopMessage, textBoxShow }
             };
 
             foreach (Command command in _commands.Keys)
@@ -620,7 +620,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             }
             // A stored non-empty Unlike key means the user chose separate like and unlike
             // shortcuts.
-            ICommand dcmd = CommandFactory.GetCommand(Command.Unlike, RadioType.All);
+            ICommand dcmd = CommandFactory.GetCommand(Command.FavUnFav, RadioType.All);
             if (!string.IsNullOrEmpty(StaticResources.SettingManager.GetString(dcmd.ID)))
             {
                 checkBoxDifShortKey.Checked = true;

@@ -713,18 +713,19 @@ namespace Garbetix.Douban.Radio.BaseForm
                 {
                     _settings.Language = value;
                     _settings.Save();
-                    // "Auto" keeps the current UI culture. Anything else must be a valid culture
-                    // name, or CultureInfo throws.
-                    if (value != "Auto")
-                    {
-                        Thread.CurrentThread.CurrentUICulture = new CultureInfo(value);
-                    }
-                    else
-                    {
-                        Thread.CurrentThread.CurrentUICulture = CultureInfo.CurrentUICulture;
-                    }
-                    RefreshLanguages();
                 }
+                // The culture is applied even when the setting did not change, so that start-up
+                // can apply the saved one. "Auto" keeps the current UI culture. Anything else must
+                // be a valid culture name, or CultureInfo throws.
+                if (value != "Auto")
+                {
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(value);
+                }
+                else
+                {
+                    Thread.CurrentThread.CurrentUICulture = CultureInfo.CurrentUICulture;
+                }
+                RefreshLanguages();
             }
         }
 
@@ -857,7 +858,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             catch
             {
             }
-            CheckFilters(_settings.Filters);
+            CheckFilters(System.Configuration.ConfigurationManager.AppSettings["Filters"]);
             if (AutoUpdate)
             {
                 VersionControl.CheckVersion(_currentVersion, VersionCheckEnd);
@@ -876,7 +877,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             toolStripMenuItemPop.Checked = NotifyPop;
             FormTopMost = toolStripMenuItemMostTop.Checked = FormTopMost;
             Opacity = FormOpacity;
-            CheckFilters(_settings.Filters);
+            CheckFilters(System.Configuration.ConfigurationManager.AppSettings["Filters"]);
         }
         #endregion
 
@@ -1168,7 +1169,11 @@ namespace Garbetix.Douban.Radio.BaseForm
             toolStripContainer.TabIndex = 14;
             toolStripContainer.Text = "toolStripContainer";
             // toolStripContainer.TopToolStripPanel
-            toolStripContainer.TopToolStripPanel.BackColor = Color.Transparent;
+            // Mono's ToolStripPanel takes no transparent colour and throws; it keeps its own there.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                toolStripContainer.TopToolStripPanel.BackColor = Color.Transparent;
+            }
             toolStripContainer.TopToolStripPanel.Controls.Add(menuStripTop);
             toolStripContainer.TopToolStripPanelVisible = false;
             // menuStripTop
@@ -2822,6 +2827,8 @@ namespace Garbetix.Douban.Radio.BaseForm
             Drop(_currentSong);
             TrackStop();
             OnClosed();
+            // The tray icon goes before the form is disposed; Mono hangs on disposing a shown one.
+            notifyIcon.Visible = false;
         }
 
         /// <summary>
@@ -2951,7 +2958,7 @@ namespace Garbetix.Douban.Radio.BaseForm
         private void RegHotKey(string hotKey, Command command, ToolStripMenuItem item)
         {
             // The Command value is the hotkey id that WndProc later reads from WParam.
-            if (HotKey.RegisterHotKey(Handle, hotKey, command))
+            if (HotKey.RegisterHotKey(Handle, hotKey, (int)command))
             {
                 if (item != null)
                 {
@@ -3142,6 +3149,38 @@ namespace Garbetix.Douban.Radio.BaseForm
             InitialControls();
             InitialServices();
             InitialProperties();
+        }
+
+        /// <summary>
+        /// 初始化控件：停靠、菜单、颜色、底部信息栏与页面事件
+        /// </summary>
+        protected virtual void InitialControls()
+        {
+            InitialDock();
+            InitialContextMenu();
+            InitialColors();
+            InitialBottomMenu();
+            webBrowserDouban.DocumentTitleChanged += WbDoubanDocumentTitleChanged;
+            webBrowserDouban.DocumentCompleted += webBrowserDouban_DocumentCompleted;
+            webBrowserDouban.Navigated += webBrowserDouban_Navigated;
+            webBrowserDouban.PreviewKeyDown += webBrowserDouban_PreviewKeyDown;
+            // IE hands its browser object on once the page has navigated; before that, and where
+            // there is no IE, the control has none to give.
+            webBrowserDouban.Navigated += (sender, e) =>
+                                              {
+                                                  if (_axBrowser == null)
+                                                  {
+                                                      _axBrowser = (SHDocVw.WebBrowser)webBrowserDouban.ActiveXInstance;
+                                                      _axBrowser.NewWindow3 += axBrowser_NewWindow3;
+                                                      _axBrowser.BeforeNavigate2 += _axBrowser_BeforeNavigate2;
+                                                  }
+                                              };
+            foreach (ToolStripMenuItem item in menuStripTop.Items)
+            {
+                item.DropDownOpened += menuStripTop_DropDownOpened;
+                item.DropDownClosed += menuStripTop_DropDownClosed;
+            }
+            toolStripMenuItemSearch.MainApplication = this;
         }
 
         #region update version

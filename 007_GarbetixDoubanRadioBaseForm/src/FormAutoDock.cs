@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Garbetix.Douban.Radio.Assist;
 
 namespace Garbetix.Douban.Radio.BaseForm
 {
@@ -12,12 +13,13 @@ namespace Garbetix.Douban.Radio.BaseForm
         public const int DockSide = 22;
 
         /// <summary>
-        /// Acts only while CurrentState is Hide; the timer is stopped during the move so a tick
+        /// Acts only while CurrentState is Normal, so a window hidden to the tray or minimized off
+        /// screen is left where it is; the timer is stopped during the move so a tick
         /// cannot re-enter, and is restarted at the end whichever branch ran.
         /// </summary>
         public static void SideHideOrShow(DoubanForm dockableForm, Timer dockTimer)
         {
-            if (dockableForm.CurrentState == Assist.RadioState.Hide)
+            if (dockableForm.CurrentState == RadioState.Normal)
             {
 
                 dockTimer.Stop();

@@ -47,7 +47,7 @@ namespace Garbetix.Douban.Radio.BaseForm.CustomControls
                         if (_account.IsLoged)
                         {
 
-                            _favItem.Text = RadioUtility.VerifyText((_searchSong.FaveState == FavState.Faved) ?
+                            _favItem.Text = RadioUtility.VerifyText((_searchSong.FaveState == FavState.Like) ?
                                 (string.Format("{1}：{0}", _searchSong.Title, StringResource.Command_Unlike)) :
                                 (string.Format("{1} : {0}", _searchSong.Title, StringResource.Command_Like)));
                             _favItem.Visible = true;
@@ -272,7 +272,7 @@ namespace Garbetix.Douban.Radio.BaseForm.CustomControls
         /// </summary>
         void RefreshedFav(ref Song song)
         {
-            _favItem.Text = RadioUtility.VerifyText((song.FaveState == FavState.Faved) ?
+            _favItem.Text = RadioUtility.VerifyText((song.FaveState == FavState.Like) ?
                 (string.Format("{1}：{0}", _searchSong.Title, StringResource.Command_Unlike)) :
                     (string.Format("{1} : {0}", _searchSong.Title, StringResource.Command_Like)));
             Owner.Show();

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
+using Garbetix.Douban.Radio.Assist;
 
 
 namespace Garbetix.Douban.Radio
@@ -9,32 +11,40 @@ namespace Garbetix.Douban.Radio
     public delegate void PostFresh(ref Garbetix.Douban.Radio.Assist.Song song);
 }
 
-namespace Garbetix.Douban.Radio.Assist
+namespace Garbetix.Douban.Radio.Handler
 {
-    public interface Handler
-    {
-        void Hand(Song song);
-    }
-
-    public interface IFilter
+    /// <summary>
+    /// A service is itself a handler, so one call on it reaches every handler it holds.
+    /// </summary>
+    public interface IHandler
     {
         /// <summary>
-        /// The song is passed by ref, so a filter may change or replace it as well as returning its
-        /// result.
+        /// 声明Handler的名字
         /// </summary>
-        bool Filter(ref Song song);
-    }
-
-    public interface ITracker
-    {
-        System.Drawing.Image Icon{ get;}
-        bool Track{ get;}
-    }
-
-    public interface ISearch
-    {
         string Name { get; }
-        void Search(string keyword);
+
+        /// <summary>
+        /// 处理一首已经开始的歌曲
+        /// </summary>
+        void Hand(Song song);
+
+        /// <summary>
+        /// 放下一首已经结束的歌曲
+        /// </summary>
+        void Drop(Song song);
     }
 
+    /// <summary>
+    /// 服务性接口
+    /// </summary>
+    public interface IHandlerService : IHandler
+    {
+        /// <summary>
+        /// 获取所有的Handler，以Name为键
+        /// </summary>
+        Dictionary<string, IHandler> Handlers { get; }
+
+        void AddHandler(IHandler handler);
+        void RemoveHandler(IHandler handler);
+    }
 }

@@ -1,0 +1,8 @@
+namespace Garbetix.Utility.WebWorker
+{
+    public enum RequestMethod
+    {
+        GET,
+        POST
+    }
+}
