@@ -80,13 +80,14 @@ namespace Garbetix.Douban.Radio.Plugins
 
     /// <summary>
     /// The configuration is the engine's menu name, asked in a box and given to the next loaded
-    /// instance.
+    /// instance. Config leaves the running instance alone: the host loads it from its own copy of
+    /// this assembly, whose types are not this copy's.
     /// </summary>
     public class ExampleSearchConfig : IConfig
     {
         public bool Config(ref IPlugin plugin, out object config)
         {
-            string name = Interaction.InputBox("搜索菜单中的名字：", "示例搜索", ((ExampleSearchPlugin)plugin).SearchName, -1, -1);
+            string name = Interaction.InputBox("搜索菜单中的名字：", "示例搜索", ExampleSearch.DefaultName, -1, -1);
             config = name;
             return !string.IsNullOrEmpty(name);
         }
