@@ -86,10 +86,15 @@ namespace Garbetix.Utility.WebWorker
             request.UserAgent = _userAgent;
             request.Timeout = _timeOut;
             request.AllowAutoRedirect = allowRedirect;
-            request.CookieContainer = new CookieContainer();
+            // A container takes the cookies the site sets, but it replaces a cookie header of our
+            // own, so it is there only when no cookie is sent.
             if (!string.IsNullOrEmpty(cookie))
             {
                 request.Headers[HttpRequestHeader.Cookie] = cookie;
+            }
+            else
+            {
+                request.CookieContainer = new CookieContainer();
             }
             if (!string.IsNullOrEmpty(_proxy))
             {
