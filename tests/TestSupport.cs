@@ -174,43 +174,56 @@ namespace Garbetix.Douban.Radio.Tests
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly Func<HttpListenerRequest, string> _page;
+        private readonly string _charset;
         public readonly List<HttpListenerRequest> Requests = new List<HttpListenerRequest>();
+        public readonly Dictionary<string, string> Headers = new Dictionary<string, string>();
 
         public ProxyServer(Func<HttpListenerRequest, string> pages, string charset = "utf-8")
         {
             _page = pages;
+            _charset = charset;
             Port = 20000 + new Random().Next(20000);
             _listener.Prefixes.Add(string.Format("http://*:{0}/", Port));
             _listener.Start();
-            new Thread(() =>
+            _listener.BeginGetContext(Answer, null);
+        }
+
+        /// <summary>
+        /// Answers one request and waits for the next; closing the listener ends the wait with no
+        /// thread left behind.
+        /// </summary>
+        private void Answer(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
             {
-                while (_listener.IsListening)
-                {
-                    try
-                    {
-                        HttpListenerContext context = _listener.GetContext();
-                        lock (Requests)
-                        {
-                            Requests.Add(context.Request);
-                        }
-                        string page = _page(context.Request);
-                        if (page == null)
-                        {
-                            context.Response.StatusCode = 404;
-                        }
-                        else
-                        {
-                            byte[] body = Encoding.GetEncoding(charset).GetBytes(page);
-                            context.Response.ContentType = "text/html; charset=" + charset;
-                            context.Response.OutputStream.Write(body, 0, body.Length);
-                        }
-                        context.Response.Close();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-            }) { IsBackground = true }.Start();
+                context = _listener.EndGetContext(result);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            _listener.BeginGetContext(Answer, null);
+            lock (Requests)
+            {
+                Requests.Add(context.Request);
+            }
+            string page = _page(context.Request);
+            foreach (KeyValuePair<string, string> header in Headers)
+            {
+                context.Response.AddHeader(header.Key, header.Value);
+            }
+            if (page == null)
+            {
+                context.Response.StatusCode = 404;
+            }
+            else
+            {
+                byte[] body = Encoding.GetEncoding(_charset).GetBytes(page);
+                context.Response.ContentType = "text/html; charset=" + _charset;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+            }
+            context.Response.Close();
         }
 
         public int Port { get; private set; }
