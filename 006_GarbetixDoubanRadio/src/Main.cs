@@ -177,7 +177,7 @@ namespace Garbetix.Douban.Radio
                     }
                     _btnNext.Enabled = _isPlaying;
                     _btnFav.Enabled = _isPlaying;
-                    // Private radio never allows Del, even while playing.
+                    // The liked radio never allows Del, even while playing.
                     _btnDel.Enabled = _isPlaying && _currentType != RadioType.Liked;
                     _btnSearch.Enabled = _isPlaying;
                 }
