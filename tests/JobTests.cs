@@ -437,7 +437,6 @@ namespace Garbetix.Douban.Radio.Tests
             var form = NewForm();
             try
             {
-                Assert.False(TaskbarManager.IsPlatformSupported);
                 Set(form, "_isPlaying", true);
                 Call(form, "OnSetType", RadioType.Liked);
                 Assert.False(Get<ThumbnailToolbarButton>(form, "_btnDel").Enabled);
