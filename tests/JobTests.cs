@@ -276,6 +276,12 @@ namespace Garbetix.Douban.Radio.Tests
                 FormAutoDock.SideHideOrShow(form, Get<System.Windows.Forms.Timer>(form, "_dockTimer"));
                 Assert.Equal(19 - form.Height, form.Top);
                 Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+
+                form.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - form.Width - 2, 2);
+                FormAutoDock.SideHideOrShow(form, Get<System.Windows.Forms.Timer>(form, "_dockTimer"));
+                Cursor.Position = new Point(form.Left + 10, 5);
+                FormAutoDock.SideHideOrShow(form, Get<System.Windows.Forms.Timer>(form, "_dockTimer"));
+                Assert.Equal(0, form.Top);
             }
             finally
             {
@@ -358,6 +364,8 @@ namespace Garbetix.Douban.Radio.Tests
         public void Plugins_EnableLoadsTheExampleIntoTheSearchMenu_ConfigureRenamesIt_DisableRemovesIt()
         {
             string file = InstallExamplePlugin();
+            string native = System.IO.Path.Combine(StaticResources.PluginPath, "a_native.dll");
+            System.IO.File.WriteAllText(native, "not an assembly");
             var form = NewForm();
             try
             {
@@ -366,6 +374,18 @@ namespace Garbetix.Douban.Radio.Tests
                 PluginInfo info = manager.PluginInfos.Find(p => p.PluginFile == file);
                 Assert.Equal(PluginCategory.Search, info.Category);
                 Assert.True(info.IsConfigable && info.IsVersionable);
+
+                PluginVersionEventArgs checkedVersion = null;
+                info.PluginVersion.GetLatestVersionCompleted += (sender, e) => checkedVersion = e;
+                using (var server = new ProxyServer(request => null))
+                {
+                    AbstractWebWorker.Proxy = server.Address;
+                    info.PluginVersion.GetLatestVersionAsync();
+                    Pump(() => checkedVersion != null, 15000);
+                    AbstractWebWorker.Proxy = string.Empty;
+                }
+                Assert.False(checkedVersion.Succeed);
+                Assert.NotNull(checkedVersion.Error);
                 var searches = ((ISearchService)form.GetService(typeof(ISearchService))).Searches;
 
                 info.IsEnabled = true;
@@ -385,6 +405,7 @@ namespace Garbetix.Douban.Radio.Tests
             }
             finally
             {
+                System.IO.File.Delete(native);
                 Close(form);
             }
         }

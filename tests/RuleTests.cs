@@ -172,6 +172,7 @@ namespace Garbetix.Douban.Radio.Tests
                 var executor = new RecordingExecutor { Hotkey = "Ctrl+Alt+9" };
                 var hotkeys = (IHotkeyService)form.GetService(typeof(IHotkeyService));
                 hotkeys.RegHotkey(9001, executor);
+                hotkeys.UpdateHotkey("Ctrl+Alt+8", 9002);
                 Call(form, "WndProc", Message.Create(form.Handle, 0x0312, (IntPtr)9001, IntPtr.Zero));
                 Assert.Equal(1, executor.Executed);
                 Assert.ThrowsAny<TypeLoadException>(() => hotkeys.RemoveHotkey(9001));
@@ -187,7 +188,8 @@ namespace Garbetix.Douban.Radio.Tests
         {
             var cookie = new DoubanCookie { CookieString = "ck=\"a=b\"; __utma=1; __gads=2; dbcl2=\"12:x\"; ue=\"me@x\"" };
             Assert.Equal(new[] { "ck", "dbcl2", "ue" }, cookie.Keys);
-            Assert.Equal("\"a", cookie.Session);
+            Assert.Equal("\"a=b\"", cookie.Session);
+            Assert.Equal("2", new DoubanCookie { CookieString = "ck=1; ck=2" }.Session);
 
             var account = new DoubanAccount { Cookie = cookie };
             Assert.True(account.IsLoged && account.IsLoginWithID);

@@ -125,7 +125,7 @@ namespace Garbetix.Douban.Radio.Assist
             _originalOpacity = _parentDoubanForm.FormOpacity;
             // The track bar runs from 50 to 100, so an opacity of 0.8 becomes 80; a value below
             // 0.5 would fall outside that range.
-            this.trackBarOpacity.Value = (int)(_originalOpacity * 100);
+            this.trackBarOpacity.Value = (int)Math.Round(_originalOpacity * 100);
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace Garbetix.Douban.Radio.Assist
             // Letters, digits and F-keys are kept; any other key yields a text of modifiers only,
             // or an empty one when none are held.
             if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z ||
-                e.KeyCode > Keys.F1 && e.KeyCode <= Keys.F12 ||
+                e.KeyCode >= Keys.F1 && e.KeyCode <= Keys.F12 ||
                 e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9)//如字母,功能键，数字键
             {
                 hotKey += '+' + e.KeyCode.ToString();

@@ -165,16 +165,15 @@ namespace Garbetix.Douban.Radio.Assist
                     {
                         if (!string.IsNullOrEmpty(cookie))
                         {
-                            // Splitting on every '=' keeps only the text up to the next '='; for
-                            // "a=b=c" the stored value is "b".
-                            sessions = cookie.Split('=');
+                            // Split at the first '=' only, so for "a=b=c" the stored value is
+                            // "b=c".
+                            sessions = cookie.Split(new char[] { '=' }, 2);
                             // Tracking cookies whose names start with "__utm" or "__gads" are
                             // dropped.
                             if (sessions != null && sessions.Length > 1 && sessions[0].Trim().IndexOf("__utm") != 0 && sessions[0].Trim().IndexOf("__gads") != 0)
                             {
-                                // Add throws on a repeated name, so a cookie string that holds the
-                                // same name twice makes this setter throw.
-                                Add(sessions[0].Trim(), sessions[1].Trim());
+                                // A name that comes twice keeps its last value.
+                                this[sessions[0].Trim()] = sessions[1].Trim();
                             }
                         }
                     }

@@ -49,10 +49,9 @@ namespace Garbetix.Douban.Radio.Assist
                 }
                 if (key != Keys.Alt)
                 {
-                    // Returns true even when Windows rejects the registration, for example because
-                    // another program holds the combination.
-                    HotKey.RegisterHotKey(hWnd, id, modifier, key);
-                    return true;
+                    // False when Windows rejects the registration, for example because another
+                    // program holds the combination.
+                    return HotKey.RegisterHotKey(hWnd, id, modifier, key);
                 }
             }
             catch

@@ -173,9 +173,9 @@ namespace Garbetix.Douban.Radio.Assist
         public static IntPtr GetHandler(IntPtr handler, string classNameString)
         {
             StringBuilder className = new StringBuilder(100);
-            // There is no stop condition other than a match, so the class name must exist below
-            // the start window.
-            while (className.ToString() != classNameString)
+            // Stops with a zero handle when no window below the start window has that class name,
+            // for example while the embedded player has not loaded yet.
+            while (handler != IntPtr.Zero && className.ToString() != classNameString)
             {
                 // Command 5 asks GetWindow for the first child window, so each step goes one level
                 // deeper.

@@ -137,7 +137,8 @@ namespace Garbetix.Douban.Radio.Assist
                     }
                     if (!string.IsNullOrEmpty(match.Groups["aMark"].Value))
                     {
-                        song._album.Mark = Convert.ToDouble(match.Groups["aMark"].Value);
+                        // The page writes the rating with a dot whatever the system's culture.
+                        song._album.Mark = Convert.ToDouble(match.Groups["aMark"].Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if(!string.IsNullOrEmpty(match.Groups["acover"].Value))
                     {

@@ -78,12 +78,13 @@ namespace Garbetix.Common.PluginFramework
                 // controls.
                 worker.RunWorkerCompleted += delegate(object sender, RunWorkerCompletedEventArgs e)
                 {
-                    PluginVersion version = e.Result as PluginVersion;
+                    // Result throws when the worker threw, so it is read only without an error.
+                    PluginVersion version = e.Error == null ? e.Result as PluginVersion : null;
                     if (GetLatestVersionCompleted != null)
                     {
                         // Succeed is false when the page failed, did not match or the worker
-                        // threw, because Result is then null.
-                        GetLatestVersionCompleted(this, new PluginVersionEventArgs { Succeed = version != null, Version = version });
+                        // threw; the worker's exception goes on in Error.
+                        GetLatestVersionCompleted(this, new PluginVersionEventArgs { Succeed = version != null, Error = e.Error, Version = version });
                     }
                 };
                 worker.RunWorkerAsync();
@@ -110,9 +111,8 @@ namespace Garbetix.Common.PluginFramework
                 {
                     if (UpdateCompleted != null)
                     {
-                        // Succeed reflects only whether a URL was set, not whether the page
-                        // opened.
-                        UpdateCompleted(this, new UpdateEventArgs { Succeed = downloadUrl!=null});
+                        // Succeed needs a URL and a page that opened without an error.
+                        UpdateCompleted(this, new UpdateEventArgs { Succeed = downloadUrl!=null && e.Error == null, Error = e.Error });
                     }
                 };
                 worker.RunWorkerAsync();

@@ -59,11 +59,9 @@ namespace Garbetix.Common.PluginFramework
 
         private void FindPluginFromAssembly(FileInfo file)
         {
-            // The library is loaded before the try, so a file that is not a valid assembly throws
-            // out of the scan and the remaining files are skipped.
-            Assembly assembly = Assembly.LoadFile(file.FullName);
             try
             {
+                Assembly assembly = Assembly.LoadFile(file.FullName);
                 Type[] types = assembly.GetTypes();
                 foreach (Type type in types)
                 {
@@ -80,6 +78,11 @@ namespace Garbetix.Common.PluginFramework
             catch (ReflectionTypeLoadException)
             {
                 MessageBox.Show(string.Format("{0} 中包含与当前程序版本不符的插件程序，请更新主程序或插件。",file.FullName));
+            }
+            catch (BadImageFormatException)
+            {
+                // A library that is not a managed assembly, such as a native helper, holds no
+                // plugin; the scan goes on with the next file.
             }
         }
 

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Linq;
 using System;
 
 namespace Garbetix.Common.PluginFramework
@@ -107,7 +108,9 @@ namespace Garbetix.Common.PluginFramework
             // Throws when PluginSection is absent, since section would be null.
             _doc.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
             XmlNode section = _doc.SelectSingleNode("/configuration/PluginSection");
-            foreach (XmlNode node in section.ChildNodes)
+            // A copy of the list is walked, since removing a node from the live list ends its
+            // enumeration and would leave a second record of the same name.
+            foreach (XmlNode node in section.ChildNodes.Cast<XmlNode>().ToList())
             {
                 if (node.Attributes != null)
                 {
@@ -171,6 +174,7 @@ namespace Garbetix.Common.PluginFramework
                 IPlugin plugin = this.GetPluginInstance(pluginName);
 
                 plugin.UnLoad();
+                _plugins.Remove(pluginName);
                 unLoaded = true;
             }
             catch (Exception e)
@@ -210,7 +214,9 @@ namespace Garbetix.Common.PluginFramework
                         }
                         else
                         {
-                            // Returns at once and skips the removal of the record below.
+                            // Drops the record and returns at once, without the not-found message
+                            // below.
+                            RemovePlugin(pluginName);
                             return false;
                         }
 

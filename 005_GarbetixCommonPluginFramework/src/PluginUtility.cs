@@ -12,7 +12,7 @@ namespace Garbetix.Common.PluginFramework
     {
         /// <summary>
         /// Fetches the page and reads a version and description from the named regex groups;
-        /// returns null when nothing matches.
+        /// returns null when nothing matches, and throws the last error when every attempt fails.
         /// </summary>
         public static PluginVersion GetVersion(string url, string pattern, string versionKey, string desKey)
         {
@@ -43,6 +43,10 @@ namespace Garbetix.Common.PluginFramework
                     catch
                     {
                         tryCount--;
+                        if (tryCount == 0)
+                        {
+                            throw;
+                        }
                         System.Threading.Thread.Sleep(1000);
                     }
                 }

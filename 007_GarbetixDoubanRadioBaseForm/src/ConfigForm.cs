@@ -210,9 +210,9 @@ namespace Garbetix.Douban.Radio.BaseForm
             SetHotKeys();
 
             _originalOpacity = _parentDoubanForm.FormOpacity;
-            // The track bar accepts 50 to 100. For example, a FormOpacity of 0.8 becomes 80; a
-            // FormOpacity below 0.5 would make this assignment throw.
-            this.trackBarOpacity.Value = (int)(_originalOpacity * 100);
+            // The track bar accepts 50 to 100. For example, a FormOpacity of 0.8 becomes 80, and
+            // rounding keeps 0.57 at 57; a FormOpacity below 0.5 would make this assignment throw.
+            this.trackBarOpacity.Value = (int)Math.Round(_originalOpacity * 100);
         }
 
         private void ConfirmConfigs()
@@ -655,7 +655,7 @@ namespace Garbetix.Douban.Radio.BaseForm
                 strKey += '+' + "Win";
             }
             if (((e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) ||
-                (e.KeyCode > Keys.F1 && e.KeyCode <= Keys.F12) ||
+                (e.KeyCode >= Keys.F1 && e.KeyCode <= Keys.F12) ||
                 (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) ||
                 (e.KeyCode >= Keys.BrowserBack && e.KeyCode <= Keys.MediaPlayPause)) ||
                 (e.KeyCode >= Keys.Multiply && e.KeyCode <= Keys.Divide))
@@ -855,7 +855,10 @@ namespace Garbetix.Douban.Radio.BaseForm
             {
                 e.DrawBackground();
                 e.DrawFocusRectangle();
-                e.Graphics.DrawString(this.listBoxFilter.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                {
+                    e.Graphics.DrawString(this.listBoxFilter.Items[e.Index].ToString(), e.Font, brush, e.Bounds);
+                }
             }
         }
 

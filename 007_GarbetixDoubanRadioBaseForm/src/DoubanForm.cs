@@ -594,8 +594,8 @@ namespace Garbetix.Douban.Radio.BaseForm
             string strName = Application.ExecutablePath;
             try
             {
-                // HKLM needs administrator rights. Any failure only shows the admin-required
-                // message, and _autoRun still keeps the new value.
+                // HKLM needs administrator rights. Any failure shows the admin-required message,
+                // and _autoRun goes back to the value that is still in the registry.
                 using (RegistryKey rk = Registry.LocalMachine)
                 {
                     using (RegistryKey rk2 = rk.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
@@ -619,6 +619,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             }
             catch (Exception)
             {
+                _autoRun = !value;
                 MessageBox.Show(StringResource.Message_AdminRequire,
                                 StringResource.Message_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -845,7 +846,8 @@ namespace Garbetix.Douban.Radio.BaseForm
             {
                 using (RegistryKey lm = Registry.LocalMachine)
                 {
-                    using (RegistryKey rk = lm.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
+                    // Opened for reading only, which needs no administrator rights.
+                    using (RegistryKey rk = lm.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
                     {
                         // AutoRun is on only if the Run value exists and points at this exact
                         // executable path. Any registry error leaves it off.
@@ -1891,7 +1893,9 @@ namespace Garbetix.Douban.Radio.BaseForm
                                          {
                                              if (!DropdownOpen)
                                              {
-                                                 ExcuteCommand(new FakeClickCommand(100, 100));
+                                                 // The click and the refresh it schedules touch
+                                                 // the form, so they run on the UI thread.
+                                                 Invoke(new MethodInvoker(() => ExcuteCommand(new FakeClickCommand(100, 100))));
                                              }
                                              times--;
                                              Thread.Sleep(2500);
@@ -2071,7 +2075,7 @@ namespace Garbetix.Douban.Radio.BaseForm
 
         private void SetType(IntPtr hdc)
         {
-            RadioType type = RadioType.Mhz;
+            RadioType type = CheckType(hdc);
             if (type != RadioType.Idea)
             {
                 _currentType = type;
@@ -2184,20 +2188,21 @@ namespace Garbetix.Douban.Radio.BaseForm
                                         });
                     break;
                 default:
+                    var targetSong = _targetSong;
                     FreshInfo(0.5, (ref Song song) =>
                                        {
                                            // For skip, drop and the like, the tracker is updated
                                            // only when the song has changed by the time of the 0.5
                                            // s refresh. This confirms the command took effect.
-                                           if (_targetSong != _currentSong)
+                                           if (targetSong != _currentSong)
                                            {
                                                TrackUpdate(CommandFactory.GetCommand(command, RadioType.Mhz));
                                            }
                                        });
                     break;
             }
-            // Cleared at once, but the delayed check above reads the field when it fires. Commands
-            // that set it again in the meantime are what it compares against.
+            // Cleared at once; the delayed check above compares the song it kept when it was
+            // scheduled.
             _targetSong = null;
         }
 
@@ -2564,7 +2569,8 @@ namespace Garbetix.Douban.Radio.BaseForm
                                               null, _currentAccount.Cookie.CookieString, false, RequestMethod.GET);
                     break;
                 case FavState.LikeUnlike:
-                    break;
+                    // With the like state unknown no request is sent, so nothing is marked.
+                    return;
                 case FavState.Like:
                     webWorker.AchieveResponse(string.Format(_favUrlForGet, song.SongID, "n"),
                                               null, _currentAccount.Cookie.CookieString, false, RequestMethod.GET);
@@ -2585,7 +2591,7 @@ namespace Garbetix.Douban.Radio.BaseForm
                                                 {
                                                     // The hidden browser is disposed once its page has
                                                     // loaded. If the state is neither Like nor Unlike it
-                                                    // never navigates, so it is not disposed.
+                                                    // never navigates, and is disposed at once below.
                                                     favBrowser.Dispose();
                                                     RefreshFave(song, refreshedFav);
                                                 };
@@ -2596,6 +2602,9 @@ namespace Garbetix.Douban.Radio.BaseForm
                     break;
                 case FavState.Unlike:
                     favBrowser.Navigate(string.Format(_favUrlForGet, song.SongID, "y"));
+                    break;
+                default:
+                    favBrowser.Dispose();
                     break;
             }
         }
@@ -3096,7 +3105,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             {
                 int argb = RadioUtility.GetPixel(hdc, 330, 145);
                 var color = Color.FromArgb(argb);
-                if (color.A == 255 || color.B < 150)
+                if (color.A == 255)
                 {
                     return RadioType.Idea;
                 }

@@ -65,13 +65,13 @@ namespace Garbetix.Douban.Radio.BaseForm
 
         public void UpdateHotkey(string hotKey, int command)
         {
+            // A command id that was never registered has no executor, so it is left alone.
             if (_commands.ContainsKey(command))
             {
                 HotKey.UnregisterHotKey(_hwnd, command);
+                _commands[command].Hotkey = hotKey;
+                HotKey.RegisterHotKey(_hwnd, hotKey, command);
             }
-            // The indexer throws KeyNotFoundException when the command was never registered.
-            _commands[command].Hotkey = hotKey;
-            HotKey.RegisterHotKey(_hwnd, hotKey, command);
         }
 
         /// <summary>

@@ -78,7 +78,9 @@ namespace Garbetix.Douban.Radio.BaseForm
         /// </summary>
         public static void ResetDockForm(DoubanForm dockableForm)
         {
-            if (dockableForm.Top <= 0 && dockableForm.Left > 5 && dockableForm.Left < Screen.PrimaryScreen.WorkingArea.Width - dockableForm.Width)
+            // The top dock may have moved Left up to 5 pixels past the right edge, so that place
+            // still counts as docked at the top.
+            if (dockableForm.Top <= 0 && dockableForm.Left > 5 && dockableForm.Left <= Screen.PrimaryScreen.WorkingArea.Width - dockableForm.Width + 5)
             {
 
                 dockableForm.Top = 0;

@@ -58,9 +58,9 @@ namespace Garbetix.Douban.Radio.Assist.CustomControls
                 case DockStyle.Bottom:
                     pictureBoxIcon.Dock = DockStyle.Left;
                     labelDock.Dock = DockStyle.Fill;
-                    // The 17-pixel left padding keeps the caption clear of the icon docked to the
-                    // left, which is 17 pixels in the designer size.
-                    labelDock.Padding = new Padding(17, 1, 1, 1);
+                    // The 20-pixel left padding keeps the caption clear of the icon docked to the
+                    // left, which is 20 pixels wide in the designer size.
+                    labelDock.Padding = new Padding(20, 1, 1, 1);
                     labelDock.TextAlign = ContentAlignment.MiddleCenter;
                     break;
                 case DockStyle.Right:

@@ -437,6 +437,8 @@ namespace Garbetix.Douban.Radio
                 ToolTipText = @"点击复制歌名"
             };
 
+            // The new entry becomes the current one first, so that TrackUpdate sets its icon.
+            _currentHistoryItem = item;
             if (song.FaveState == FavState.Fav)
             {
                 this.TrackUpdate(Resources.Fav);
@@ -447,7 +449,6 @@ namespace Garbetix.Douban.Radio
             }
 
 
-            _currentHistoryItem = item;
             this.AppendHistoryItem(_currentHistoryItem);
         }
 
@@ -918,7 +919,7 @@ namespace Garbetix.Douban.Radio
             try
             {
                 // Writing under HKLM needs administrator rights; any failure shows that message
-                // and leaves _autoRun already changed.
+                // and sets _autoRun back to the value still in the registry.
                 using (RegistryKey key = Registry.LocalMachine)
                 {
                     using (RegistryKey skey = key.CreateSubKey(_autoRunPath))
@@ -936,6 +937,7 @@ namespace Garbetix.Douban.Radio
             }
             catch (Exception)
             {
+                _autoRun = !value;
                 MessageBox.Show("您需要管理员权限修改", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -1026,7 +1028,9 @@ namespace Garbetix.Douban.Radio
             {
                 using (RegistryKey key = Registry.LocalMachine)
                 {
-                    using (RegistryKey skey = key.CreateSubKey(_autoRunPath))
+                    // Opened for reading only, which needs no administrator rights; a missing key
+                    // throws on the null below and leaves it off.
+                    using (RegistryKey skey = key.OpenSubKey(_autoRunPath))
                     {
                         // Start with Windows counts as on only when the Run value equals this
                         // executable's path; a value pointing to another copy reads as off.
@@ -1165,12 +1169,13 @@ namespace Garbetix.Douban.Radio
                 }
 
                 this.Text = _currentSong.Title;
-                notifyIcon.Text = this.Text;
+                // The NotifyIcon text is limited to 63 characters, and longer text throws.
+                notifyIcon.Text = this.Text.Length > 63 ? this.Text.Substring(0, 63) : this.Text;
                 toolStripMenuItemTitle.Text = this.Text;
                 SetDockLabel(this.Text);
 
-                // Only the tray menu title is shortened, to 10 characters plus "..."; the window
-                // caption, tray tooltip and dock label keep the full title.
+                // The tray menu title is shortened to 10 characters plus "..."; the window caption
+                // and dock label keep the full title.
                 if (this.Text.Length > 10)
                 {
                     toolStripMenuItemTitle.Text = this.Text.Substring(0, 10) + @"...";
