@@ -159,7 +159,7 @@ namespace Garbetix.Douban.Radio.Tests
         {
             const string file = "Garbetix.Douban.Radio.ExampleSearchPlugin.dll";
             string built = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "..", "..", "..", "..",
-                "006_GarbetixDoubanRadio", "bin", "Debug", "net48", "Plugin", file);
+                "Garbetix.Douban.Radio", "bin", "Debug", "net48", "Plugin", file);
             Directory.CreateDirectory(StaticResources.PluginPath);
             File.Copy(built, Path.Combine(StaticResources.PluginPath, file), true);
             return file;
