@@ -21,8 +21,8 @@ namespace Garbetix.Common.PluginFramework
         /// 插件的DisplayName属性
         /// </summary>
 
-        private string _displayname;
-        public string DisplayName { get => _displayname; set => _displayname = value; }
+        private string _displayName;
+        public string DisplayName { get => _displayName; set => _displayName = value; }
 
         private string _pluginFile;
         public string PluginFile { get => _pluginFile; set => _pluginFile = value; }
@@ -30,7 +30,7 @@ namespace Garbetix.Common.PluginFramework
         private string _pluginDescription;
         public string PluginDescription { get => _pluginDescription; set => _pluginDescription = value; }
 
-        private object _pluginConfiguartion;
+        private object _pluginConfiguration;
         /// <summary>
         /// 配置信息
         /// </summary>
@@ -38,11 +38,11 @@ namespace Garbetix.Common.PluginFramework
         {
             get
             {
-                return _pluginConfiguartion;
+                return _pluginConfiguration;
             }
             set
             {
-                _pluginConfiguartion = value;
+                _pluginConfiguration = value;
 
             }
         }
@@ -95,10 +95,10 @@ namespace Garbetix.Common.PluginFramework
             // null.
             PluginInfo pInfo = new PluginInfo { PluginType =type, PluginName = type.Name,PluginConfiguration =string.Empty  };
 
-            DescriptionAttribute descritptionAttr = TypeDescriptor.GetAttributes(type)[typeof(DescriptionAttribute)] as DescriptionAttribute;
-            if (descritptionAttr != null)
+            DescriptionAttribute descriptionAttribute = TypeDescriptor.GetAttributes(type)[typeof(DescriptionAttribute)] as DescriptionAttribute;
+            if (descriptionAttribute != null)
             {
-                pInfo.PluginDescription = descritptionAttr.Description;
+                pInfo.PluginDescription = descriptionAttribute.Description;
             }
 
             DisplayNameAttribute displayNameAttribute = TypeDescriptor.GetAttributes(type)[typeof(DisplayNameAttribute)] as DisplayNameAttribute;
@@ -146,7 +146,7 @@ namespace Garbetix.Common.PluginFramework
             if (PluginConfig != null)
             {
                 // A successful dialog replaces the stored configuration through the out parameter.
-                return PluginConfig.Config(ref instance, out _pluginConfiguartion);
+                return PluginConfig.Config(ref instance, out _pluginConfiguration);
             }
             return false;
         }
@@ -156,7 +156,7 @@ namespace Garbetix.Common.PluginFramework
         public void Update(ref IPlugin instance)
         {
             // Applies saved settings to the instance; the IConfig may replace the stored value.
-            PluginConfig.Update(ref instance, ref _pluginConfiguartion);
+            PluginConfig.Update(ref instance, ref _pluginConfiguration);
         }
 
     }

@@ -197,8 +197,7 @@ namespace Garbetix.Common.PluginFramework
 
         public IPlugin GetPluginInstance(PluginInfo pInfo)
         {
-            IPlugin plugin = _pluginService.GetPluginInstance(pInfo.PluginName);
-            return plugin;
+            return _pluginService.GetPluginInstance(pInfo.PluginName);
         }
     }
 }

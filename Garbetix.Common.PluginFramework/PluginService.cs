@@ -133,13 +133,13 @@ namespace Garbetix.Common.PluginFramework
         public string[] GetAllPluginNames()
         {
             _pluginConfig = _config.GetSection("PluginSection") as PluginConfigurationSection;
-            System.Collections.ArrayList strName = new System.Collections.ArrayList();
+            System.Collections.ArrayList pluginNames = new System.Collections.ArrayList();
             for (int i = 0; i < _pluginConfig.PluginCollection.Count; i++)
             {
-                PluginConfigurationElement pce = _pluginConfig.PluginCollection[i];
-                strName.Add(pce.Name);
+                PluginConfigurationElement element = _pluginConfig.PluginCollection[i];
+                pluginNames.Add(element.Name);
             }
-            return (string[])strName.ToArray(typeof(string));
+            return (string[])pluginNames.ToArray(typeof(string));
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace Garbetix.Common.PluginFramework
             for (int i = 0; i < _pluginConfig.PluginCollection.Count; i++)
             {
 
-                PluginConfigurationElement pce = _pluginConfig.PluginCollection[i];
-                plugins.Add(pce.Name);
+                PluginConfigurationElement element = _pluginConfig.PluginCollection[i];
+                plugins.Add(element.Name);
 
             }
             return plugins.Contains(pluginName);
@@ -198,17 +198,17 @@ namespace Garbetix.Common.PluginFramework
                 for (int i = 0; i < _pluginConfig.PluginCollection.Count; i++)
                 {
 
-                    PluginConfigurationElement pe = _pluginConfig.PluginCollection[i];
+                    PluginConfigurationElement element = _pluginConfig.PluginCollection[i];
 
-                    if (pe.Name == pluginName)
+                    if (element.Name == pluginName)
                     {
                         // GetPlugin returns null on any failure, so the loop stops at the first
                         // match either way.
-                        IPlugin plugin = GetPlugin(pe);
+                        IPlugin plugin = GetPlugin(element);
                         if (plugin != null)
                         {
                             plugin.Load();
-                            this._plugins[pe.Name] = plugin;
+                            this._plugins[element.Name] = plugin;
                             isLoaded = true;
 
                         }
@@ -281,25 +281,25 @@ namespace Garbetix.Common.PluginFramework
             for (int i = 0; i < _pluginConfig.PluginCollection.Count; i++)
             {
 
-                PluginConfigurationElement pe = _pluginConfig.PluginCollection[i];
+                PluginConfigurationElement element = _pluginConfig.PluginCollection[i];
 
                 try
                 {
-                    IPlugin plugin = GetPlugin(pe);
+                    IPlugin plugin = GetPlugin(element);
                     if (plugin != null)
                     {
                         plugin.Load();
-                        this._plugins[pe.Name] = plugin;
+                        this._plugins[element.Name] = plugin;
                     }
                     else
                     {
-                        RemovePlugin(pe.Name  );
+                        RemovePlugin(element.Name  );
                     }
                 }
                 catch (Exception )
                 {
                     //加载插件出错,则把配置文件中相应的记录删掉
-                    RemovePlugin(pe.Name );
+                    RemovePlugin(element.Name );
                 }
 
 
@@ -308,7 +308,7 @@ namespace Garbetix.Common.PluginFramework
         /// <summary>
         /// 获得插件的实例
         /// </summary>
-        private IPlugin GetPlugin(PluginConfigurationElement pe)
+        private IPlugin GetPlugin(PluginConfigurationElement element)
         {
             try
             {
@@ -316,9 +316,9 @@ namespace Garbetix.Common.PluginFramework
                 string pluginPath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Plugin";
                 // LoadFile loads by exact path, so a file loaded again gives a new assembly and
                 // new types.
-                Assembly ass = Assembly.LoadFile(pluginPath + "\\" + pe.Assembly);
+                Assembly assembly = Assembly.LoadFile(pluginPath + "\\" + element.Assembly);
 
-                Type pluginType = ass.GetType(pe.Type);
+                Type pluginType = assembly.GetType(element.Type);
 
                 IPlugin plugin = (IPlugin)Activator.CreateInstance(pluginType );
 
@@ -326,9 +326,9 @@ namespace Garbetix.Common.PluginFramework
                 PluginInfo info = PluginInfo.GetPluginInfo(pluginType);
                 // Saved settings are applied only when the type has a ConfigAttribute and the
                 // stored string is not empty.
-                if (info.IsConfigable && !string.IsNullOrEmpty (pe.Configuration))
+                if (info.IsConfigable && !string.IsNullOrEmpty (element.Configuration))
                 {
-                    info.PluginConfiguration = pe.Configuration;
+                    info.PluginConfiguration = element.Configuration;
                     info.Update(ref plugin);
                     // Cached so SetConfig can give the settings back to a PluginInfo later.
                     _pluginConfigurations[info.PluginName] = info.PluginConfiguration;
@@ -370,13 +370,13 @@ namespace Garbetix.Common.PluginFramework
         /// </summary>
         public IPlugin GetPluginInstance(string pluginName)
         {
-            IPlugin p = null;
+            IPlugin plugin = null;
             // Returns null for names that never loaded.
             if (_plugins.ContainsKey(pluginName))
             {
-                p = _plugins[pluginName];
+                plugin = _plugins[pluginName];
             }
-            return p;
+            return plugin;
         }
 
         /// <summary>

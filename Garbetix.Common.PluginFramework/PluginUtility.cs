@@ -27,8 +27,8 @@ namespace Garbetix.Common.PluginFramework
                 {
                     try
                     {
-                        string str = worker.AchieveResponse(url, null, null);
-                        Match match = Regex.Match(str, pattern);
+                        string page = worker.AchieveResponse(url, null, null);
+                        Match match = Regex.Match(page, pattern);
                         if (match.Success)
                         {
                             return new PluginVersion
