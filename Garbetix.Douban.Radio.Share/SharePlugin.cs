@@ -43,88 +43,32 @@ namespace Garbetix.Douban.Radio.Share
             get { return _description; }
         }
 
-        private EventHandler _Loaded;
-        public event EventHandler Loaded
-        {
-            add
-            {
-                EventHandler oldHandler;
-                EventHandler newHandler;
-                // Lock-free add: retry until no other thread replaced the delegate between the
-                // read and the swap, so concurrent subscriptions are never lost.
-                do
-                {
-                    oldHandler = _Loaded;
-                    newHandler = (EventHandler)Delegate.Combine(oldHandler, value);
-                }
-                while (System.Threading.Interlocked.CompareExchange(ref _Loaded, newHandler, oldHandler) != oldHandler);
-            }
-            remove
-            {
-                EventHandler oldHandler;
-                EventHandler newHandler;
-                // Same compare-and-swap retry as add; removing a handler that was never added
-                // leaves the list unchanged.
-                do
-                {
-                    oldHandler = _Loaded;
-                    newHandler = (EventHandler)Delegate.Remove(oldHandler, value);
-                }
-                while (System.Threading.Interlocked.CompareExchange(ref _Loaded, newHandler, oldHandler) != oldHandler);
-            }
-        }
+        public event EventHandler Loaded;
 
-        private EventHandler _UnLoaded;
-        public event EventHandler UnLoaded
-        {
-            add
-            {
-                EventHandler oldHandler;
-                EventHandler newHandler;
-                do
-                {
-                    oldHandler = _UnLoaded;
-                    newHandler = (EventHandler)Delegate.Combine(oldHandler, value);
-                }
-                while (System.Threading.Interlocked.CompareExchange(ref _UnLoaded, newHandler, oldHandler) != oldHandler);
-            }
-            remove
-            {
-                EventHandler oldHandler;
-                EventHandler newHandler;
-                do
-                {
-                    oldHandler = _UnLoaded;
-                    newHandler = (EventHandler)Delegate.Remove(oldHandler, value);
-                }
-                while (System.Threading.Interlocked.CompareExchange(ref _UnLoaded, newHandler, oldHandler) != oldHandler);
-            }
-        }
-
+        public event EventHandler UnLoaded;
 
         public void Load()
         {
             // Without a host nothing is registered and Loaded is not raised.
             if (_application != null)
             {
-                IShareService ss = (IShareService)_application.GetService(typeof(IShareService));
-                if (ss != null)
+                IShareService shareService = (IShareService)_application.GetService(typeof(IShareService));
+                if (shareService != null)
                 {
                     // Missing services are skipped independently, so a host may offer sharing,
                     // tracking, both or neither.
-                    ss.AddShare(Sharer);
+                    shareService.AddShare(Sharer);
                 }
-                ITrackerService ts = (ITrackerService)_application.GetService(typeof(ITrackerService));
-                if (ts != null)
+                ITrackerService trackerService = (ITrackerService)_application.GetService(typeof(ITrackerService));
+                if (trackerService != null)
                 {
-                    // The cast cannot yield null while Sharer is non-null, since ISharer extends
-                    // ITracker.
-                    ts.AddTracker(Sharer as ITracker);
+                    // ISharer extends ITracker, so the sharer is added as a tracker as it is.
+                    trackerService.AddTracker(Sharer);
                 }
-                if (_Loaded != null)
+                if (Loaded != null)
                 {
                     // Raised after registration, with null event args.
-                    _Loaded(this, null);
+                    Loaded(this, null);
                 }
             }
         }
@@ -136,20 +80,20 @@ namespace Garbetix.Douban.Radio.Share
         {
             if (_application != null)
             {
-                IShareService ss = (IShareService)_application.GetService(typeof(IShareService));
-                if (ss != null)
+                IShareService shareService = (IShareService)_application.GetService(typeof(IShareService));
+                if (shareService != null)
                 {
-                    ss.RemoveShare(Sharer);
+                    shareService.RemoveShare(Sharer);
                 }
-                ITrackerService ts = (ITrackerService)_application.GetService(typeof(ITrackerService));
-                if (ts != null)
+                ITrackerService trackerService = (ITrackerService)_application.GetService(typeof(ITrackerService));
+                if (trackerService != null)
                 {
-                    ts.RemoveTracker(Sharer as ITracker);
+                    trackerService.RemoveTracker(Sharer);
                 }
 
-                if (_UnLoaded != null)
+                if (UnLoaded != null)
                 {
-                    _UnLoaded(this, null);
+                    UnLoaded(this, null);
                 }
             }
         }
