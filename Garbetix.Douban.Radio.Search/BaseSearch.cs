@@ -20,9 +20,9 @@ namespace Garbetix.Douban.Radio.Search
         {
             // The keyword is percent-encoded in the site's own character set, so the same text
             // yields different bytes for gb2312 and utf-8 sites.
-            string encoderedKeyword = HttpUtility.UrlEncode(keyword.Trim(), System.Text.Encoding.GetEncoding(_encoder));
+            string encodedKeyword = HttpUtility.UrlEncode(keyword.Trim(), System.Text.Encoding.GetEncoding(_encoder));
             // Opening the URL through the shell hands it to the default browser.
-            Process.Start(string.Format(_searchUrl, encoderedKeyword));
+            Process.Start(string.Format(_searchUrl, encodedKeyword));
         }
         public virtual string Name
         {
@@ -33,8 +33,8 @@ namespace Garbetix.Douban.Radio.Search
 
         public virtual void Search(Song song)
         {
-            string encoderedKeyword = HttpUtility.UrlEncode(song.Title.Trim(), System.Text.Encoding.GetEncoding(_encoder));
-            Process.Start(string.Format(_searchUrl, encoderedKeyword));
+            string encodedKeyword = HttpUtility.UrlEncode(song.Title.Trim(), System.Text.Encoding.GetEncoding(_encoder));
+            Process.Start(string.Format(_searchUrl, encodedKeyword));
         }
     }
 }
