@@ -53,10 +53,10 @@ namespace Garbetix.Douban.Radio.Filter
 			// Without an application nothing happens, and neither event is raised.
 			if (_application != null)
 			{
-                IFilterService srv = (IFilterService)_application.GetService(typeof(IFilterService));
-                if (srv != null)
+                IFilterService filterService = (IFilterService)_application.GetService(typeof(IFilterService));
+                if (filterService != null)
 				{
-					srv.AddFilter(this.Filter);
+					filterService.AddFilter(this.Filter);
 				}
 				// Loaded is raised even when the host has no filter service, so the filter may not
 				// be registered.
@@ -70,12 +70,12 @@ namespace Garbetix.Douban.Radio.Filter
 		{
 			if (this._application != null)
 			{
-                IFilterService srv = (IFilterService)_application.GetService(typeof(IFilterService));
-                if (srv != null)
+                IFilterService filterService = (IFilterService)_application.GetService(typeof(IFilterService));
+                if (filterService != null)
 				{
 					// The same instance that was added must be returned here for removal to match
 					// it.
-					srv.RemoveFilter(this.Filter);
+					filterService.RemoveFilter(this.Filter);
 				}
 				if (this.UnLoaded != null)
 				{
