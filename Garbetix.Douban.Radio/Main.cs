@@ -158,7 +158,7 @@ namespace Garbetix.Douban.Radio
                         // Sets the switch button to offer the mode opposite to the one
                         // CreateTaskbar just applied, read from the same setting.
                         NameValueCollection appSettings = ConfigurationManager.AppSettings;
-                        if ((string)appSettings.Get("ThumbPreview") == "Info")
+                        if (appSettings.Get("ThumbPreview") == "Info")
                         {
                             UpdateButton(_btnSwitch, Resources.Cover, "显示封面", false);
                         }
@@ -193,7 +193,7 @@ namespace Garbetix.Douban.Radio
 
             //set thumbnail preview
             NameValueCollection appSettings = ConfigurationManager.AppSettings;
-            if ((string)appSettings.Get("ThumbPreview") == "Info")
+            if (appSettings.Get("ThumbPreview") == "Info")
             {
                 _currentRect = _infoRect;
             }

@@ -7,7 +7,7 @@ namespace Garbetix.Douban.Radio
 
     static class Program
     {
-        static MessageFilter msgFliter = new MessageFilter();
+        static MessageFilter msgFilter = new MessageFilter();
         static Main mainForm = null;
 
         /// <summary>
@@ -19,19 +19,19 @@ namespace Garbetix.Douban.Radio
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            bool instanceExisted = false;
+            bool createdNew = false;
             // The out flag is true only when this call created the mutex, so the form starts only
             // in the first process to hold the name; a later process falls through and exits.
-            Mutex mutex = new Mutex(false, "DoubanRadio", out instanceExisted);
-            if (instanceExisted)
+            Mutex mutex = new Mutex(false, "DoubanRadio", out createdNew);
+            if (createdNew)
             {
                 // The lambda reads mainForm when a click is filtered, not when it is built, so it
                 // sees the form assigned below.
-                msgFliter.FilterClick = (x, y) => 
+                msgFilter.FilterClick = (x, y) => 
                 {
                     return mainForm.RedirectClick(x, y);
                 };
-                Application.AddMessageFilter(msgFliter);
+                Application.AddMessageFilter(msgFilter);
                 mainForm = new Main();
                 Application.Run(mainForm);
                 // Keeps the mutex reachable until Run returns, so it is not collected and released
