@@ -426,12 +426,12 @@ namespace Garbetix.Douban.Radio.BaseForm
         {
             if (pInfo != null)
             {
-                string perfix = string.Empty;
+                string prefix = string.Empty;
                 if (pInfo.Author != null)
                 {
-                    perfix = string.Format("{2} : {0} ({1})", pInfo.Author.AuthorName, pInfo.Author.AuthorUrl, StringResource.Plugin_Author) + Environment.NewLine;
+                    prefix = string.Format("{2} : {0} ({1})", pInfo.Author.AuthorName, pInfo.Author.AuthorUrl, StringResource.Plugin_Author) + Environment.NewLine;
                 }
-                textBoxDescription.Text = perfix + pInfo.PluginDescription;
+                textBoxDescription.Text = prefix + pInfo.PluginDescription;
                 buttonConfig.Visible = pInfo.IsConfigable;
                 buttonConfig.Enabled = pInfo.IsEnabled;
                 buttonPluginUpdate.Visible = pInfo.IsVersionable;
@@ -620,8 +620,8 @@ namespace Garbetix.Douban.Radio.BaseForm
             }
             // A stored non-empty Unlike key means the user chose separate like and unlike
             // shortcuts.
-            ICommand dcmd = CommandFactory.GetCommand(Command.FavUnFav, RadioType.All);
-            if (!string.IsNullOrEmpty(StaticResources.SettingManager.GetString(dcmd.ID)))
+            ICommand unlikeCommand = CommandFactory.GetCommand(Command.FavUnFav, RadioType.All);
+            if (!string.IsNullOrEmpty(StaticResources.SettingManager.GetString(unlikeCommand.ID)))
             {
                 checkBoxDifShortKey.Checked = true;
             }

@@ -223,7 +223,7 @@ namespace Garbetix.Douban.Radio.BaseForm
         /// <summary>
         /// 服务器消息拦截
         /// </summary>
-        private MessageFilter _msgFliter;
+        private MessageFilter _msgFilter;
 
         public Panel MainPanel
         {
@@ -591,27 +591,27 @@ namespace Garbetix.Douban.Radio.BaseForm
 
         private void SetAutoRun(bool value)
         {
-            string strName = Application.ExecutablePath;
+            string executablePath = Application.ExecutablePath;
             try
             {
                 // HKLM needs administrator rights. Any failure shows the admin-required message,
                 // and _autoRun goes back to the value that is still in the registry.
-                using (RegistryKey rk = Registry.LocalMachine)
+                using (RegistryKey localMachine = Registry.LocalMachine)
                 {
-                    using (RegistryKey rk2 = rk.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
+                    using (RegistryKey runKey = localMachine.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
                     {
                         if (value)
                         {
-                            if (rk2 != null)
+                            if (runKey != null)
                             {
-                                rk2.SetValue("DoubanRadio", strName);
+                                runKey.SetValue("DoubanRadio", executablePath);
                             }
                         }
                         else
                         {
-                            if (rk2 != null)
+                            if (runKey != null)
                             {
-                                rk2.DeleteValue("DoubanRadio", false);
+                                runKey.DeleteValue("DoubanRadio", false);
                             }
                         }
                     }
@@ -844,16 +844,16 @@ namespace Garbetix.Douban.Radio.BaseForm
 
             try
             {
-                using (RegistryKey lm = Registry.LocalMachine)
+                using (RegistryKey localMachine = Registry.LocalMachine)
                 {
                     // Opened for reading only, which needs no administrator rights.
-                    using (RegistryKey rk = lm.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
+                    using (RegistryKey runKey = localMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
                     {
                         // AutoRun is on only if the Run value exists and points at this exact
                         // executable path. Any registry error leaves it off.
-                        if (rk != null)
-                            _autoRun = (rk.GetValue("DoubanRadio") != null) &&
-                                       (rk.GetValue("DoubanRadio").ToString() == Application.ExecutablePath);
+                        if (runKey != null)
+                            _autoRun = (runKey.GetValue("DoubanRadio") != null) &&
+                                       (runKey.GetValue("DoubanRadio").ToString() == Application.ExecutablePath);
                     }
                 }
             }
@@ -887,33 +887,33 @@ namespace Garbetix.Douban.Radio.BaseForm
         {
             if (!string.IsNullOrEmpty(filters))
             {
-                string[] fList = filters.Split(',');
+                string[] filterKeys = filters.Split(',');
                 // Filters are written under the collection's own lock, because they are also read
                 // during playback. The keys "#EN" and "#CN" select the built-in filters, and any
                 // other entry becomes a custom filter keyed by its own text. Empty entries, such
                 // as those from a trailing comma, are skipped.
                 lock (_filters.ForLock)
                 {
-                    foreach (string flt in fList)
+                    foreach (string filterKey in filterKeys)
                     {
-                        if (!string.IsNullOrEmpty(flt))
+                        if (!string.IsNullOrEmpty(filterKey))
                         {
-                            IFilter filterT;
-                            switch (flt)
+                            IFilter filter;
+                            switch (filterKey)
                             {
                                 case "#EN":
-                                    filterT = new EnglishFilter();
+                                    filter = new EnglishFilter();
                                     break;
                                 case "#CN":
-                                    filterT = new ChineseFilter();
+                                    filter = new ChineseFilter();
                                     break;
                                 default:
-                                    filterT = new CustomFilter(flt);
+                                    filter = new CustomFilter(filterKey);
                                     break;
                             }
                             // The collection is indexed by key, so a duplicate entry replaces the
                             // earlier filter.
-                            _filters[flt] = filterT;
+                            _filters[filterKey] = filter;
                         }
                     }
                 }
@@ -1294,12 +1294,12 @@ namespace Garbetix.Douban.Radio.BaseForm
                 // previous one is ignored, so a double click toggles the window once, not twice.
                 // _previousClick starts at DoubleClickTime, so the first click after start-up
                 // always toggles.
-                int clickDT = Environment.TickCount;
-                if (clickDT - _previousClick > SystemInformation.DoubleClickTime)
+                int clickTime = Environment.TickCount;
+                if (clickTime - _previousClick > SystemInformation.DoubleClickTime)
                     ShowHide();
                 // The time is recorded even when the click was ignored. A fast run of clicks
                 // therefore keeps being treated as one double click.
-                _previousClick = clickDT;
+                _previousClick = clickTime;
             }
         }
         #endregion
@@ -1983,12 +1983,12 @@ namespace Garbetix.Douban.Radio.BaseForm
 
         internal bool Filter()
         {
-            bool flag = _filters.Filter(ref _currentSong);
-            if (flag)
+            bool filtered = _filters.Filter(ref _currentSong);
+            if (filtered)
             {
                 ExcuteCommand(CommandFactory.GetCommand(Command.NextW, _currentType));
             }
-            return flag;
+            return filtered;
         }
 
         #region Feedback
@@ -3006,11 +3006,11 @@ namespace Garbetix.Douban.Radio.BaseForm
 
         private void InitialMessageFilter()
         {
-            _msgFliter = new MessageFilter(_wbHandle)
+            _msgFilter = new MessageFilter(_wbHandle)
             {
                 FilterClick = RedirectClick
             };
-            Application.AddMessageFilter(_msgFliter);
+            Application.AddMessageFilter(_msgFilter);
         }
 
         /// <summary>
@@ -3071,7 +3071,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             if (_wbHandle == IntPtr.Zero)
             {
                 _wbHandle = RadioUtility.GetHandler(webBrowserDouban.Handle, "Internet Explorer_Server");
-                _msgFliter.Handler = _wbHandle;
+                _msgFilter.Handler = _wbHandle;
             }
         }
 
