@@ -2489,7 +2489,7 @@ namespace Garbetix.Douban.Radio.BaseForm
                         // it on the right, and docked top shows it along the bottom, 18 pixels
                         // high.
                         dockPanel.Dock = DockStyle.Right;
-                        dockPanel.Width = 22;
+                        dockPanel.Width = FormAutoDock.DockSide;
                         dockPanel.Height = Height;
                         dockPanel.UpdateDockLayout();
                         dockPanel.Visible = true;
@@ -2500,7 +2500,7 @@ namespace Garbetix.Douban.Radio.BaseForm
                     if (!dockPanel.Visible)
                     {
                         dockPanel.Dock = DockStyle.Left;
-                        dockPanel.Width = 22;
+                        dockPanel.Width = FormAutoDock.DockSide;
                         dockPanel.Height = Height;
                         dockPanel.UpdateDockLayout();
                         dockPanel.Visible = true;
@@ -2512,7 +2512,7 @@ namespace Garbetix.Douban.Radio.BaseForm
                     {
                         dockPanel.Dock = DockStyle.Bottom;
                         dockPanel.Width = Width;
-                        dockPanel.Height = _toolTipTitleLength;
+                        dockPanel.Height = FormAutoDock.DockTop;
                         dockPanel.UpdateDockLayout();
                         dockPanel.Visible = true;
                         FormBorderStyle = FormBorderStyle.None;

@@ -37,8 +37,9 @@ namespace Garbetix.Douban.Radio.BaseForm
                     if (dockableForm.Top <= 4 && dockableForm.Left > 5 && dockableForm.Left < Screen.PrimaryScreen.WorkingArea.Width - dockableForm.Width)
                     {
                         dockableForm.OnDock(DockType.Top);
-                        // Leaves the bottom 19 pixels on screen, e.g. Height 120 gives Top -101.
-                        dockableForm.Top = 19 - dockableForm.Height;
+                        // Leaves the bottom DockTop + 1 = 19 pixels on screen, e.g. Height 120 gives
+                        // Top -101.
+                        dockableForm.Top = DockTop + 1 - dockableForm.Height;
 
                         if (dockableForm.Left <= 4)
                         {
