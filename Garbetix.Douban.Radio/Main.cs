@@ -331,7 +331,7 @@ namespace Garbetix.Douban.Radio
             // Main
             // 
             AutoScaleDimensions = new SizeF(6F, 12F);
-            ClientSize = new System.Drawing.Size(420, 186);
+            ClientSize = new System.Drawing.Size(_strictWidth, _strictHeight);
             Name = "Main";
             Text = "";
             ResumeLayout(false);
