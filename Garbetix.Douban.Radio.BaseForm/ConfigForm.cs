@@ -483,19 +483,19 @@ namespace Garbetix.Douban.Radio.BaseForm
                         pVersion.GetLatestVersionCompleted +=
                             (lsender, le) =>
                                 {
-                                    PluginVersion plugin = le.Version;
+                                    PluginVersion latestVersion = le.Version;
 
-                                    if (le.Succeed && plugin != null)
+                                    if (le.Succeed && latestVersion != null)
                                     {
                                         // A remote version equal to or older than the installed
                                         // one counts as latest.
-                                        if (plugin.Version.CompareTo(pVersion.Version) <= 0)
+                                        if (latestVersion.Version.CompareTo(pVersion.Version) <= 0)
                                         {
                                             _pluginUpdates[pInfo.PluginName] = new KeyValuePair<bool, string>(true, StringResource.Plugin_Latest);
                                         }
                                         else
                                         {
-                                            if (MessageBox.Show(string.Format(StringResource.Plugin_UpdateMessage, pInfo.DisplayName, plugin.Description), string.Empty, MessageBoxButtons.OKCancel) == DialogResult.OK)
+                                            if (MessageBox.Show(string.Format(StringResource.Plugin_UpdateMessage, pInfo.DisplayName, latestVersion.Description), string.Empty, MessageBoxButtons.OKCancel) == DialogResult.OK)
                                             {
                                                 Update(pInfo);
                                             }
