@@ -41,9 +41,9 @@ namespace Garbetix.Douban.Radio.Assist
                 // Generic commands keep the requested command value but have no position of their
                 // own.
                 default:
-                    OtherCommand o=new OtherCommand(radioType);
-                    o.Command = command;
-                    return o;
+                    OtherCommand other=new OtherCommand(radioType);
+                    other.Command = command;
+                    return other;
             }
         }
     }

@@ -343,15 +343,15 @@ namespace Garbetix.Douban.Radio.Assist
             // because SelectedItems changes as items are removed.
             if(listBoxFilter.SelectedItems != null)
             {
-                List<string> tempItems = new List<string>();
+                List<string> selectedFilters = new List<string>();
                 foreach (var item in listBoxFilter.SelectedItems)
                 {
-                    string str = item as string;
-                    tempItems.Add(str);
+                    string filter = item as string;
+                    selectedFilters.Add(filter);
                 }
-                foreach (string str in tempItems)
+                foreach (string filter in selectedFilters)
                 {
-                    listBoxFilter.Items.Remove(str);
+                    listBoxFilter.Items.Remove(filter);
                 }
             }
         }

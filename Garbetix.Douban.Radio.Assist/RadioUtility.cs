@@ -42,7 +42,7 @@ namespace Garbetix.Douban.Radio.Assist
         /// <param name="lpszUrlName">
         /// A pointer to a null-terminated (Chr(0)) string that contains the URL to which the cookie will be associated.
         /// </param>
-        /// <param name="lbszCookieName">
+        /// <param name="lpszCookieName">
         /// A pointer to a null-terminated (Chr(0)) string that contains the name associated with the cookie.
         /// This parameter can not contain an Equal sign. If there is no name, then all information must be contained in the lpszCookieData parameter.
         /// </param>
@@ -54,7 +54,7 @@ namespace Garbetix.Douban.Radio.Assist
         /// </param>
         /// <remarks>IE下有效</remarks>
         [DllImport("wininet.dll", SetLastError = true, CharSet = CharSet.Auto, EntryPoint = "InternetSetCookie", CallingConvention = CallingConvention.StdCall)] 
-        public static extern bool InternetSetCookie(string lpszUrlName, string lbszCookieName, string lpszCookieData);
+        public static extern bool InternetSetCookie(string lpszUrlName, string lpszCookieName, string lpszCookieData);
 
         /// <summary>
         /// Sets an internet option of wininet for this process; RefreshIESettings sets the proxy with it.
@@ -142,11 +142,11 @@ namespace Garbetix.Douban.Radio.Assist
         /// Passing -1 for both sizes asks Windows to trim the working set as far as it can; returns
         /// -1 without a call on non-NT platforms.
         /// </summary>
-        private static int SetProcessMemoryToMin(IntPtr SetProcess)
+        private static int SetProcessMemoryToMin(IntPtr process)
         {
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
-                return SetProcessWorkingSetSize(SetProcess, -1, -1);
+                return SetProcessWorkingSetSize(process, -1, -1);
             }
             return -1;
         }
@@ -285,10 +285,9 @@ namespace Garbetix.Douban.Radio.Assist
         /// </summary>
         public static void MuteNavigation()
         {
-            int iType = FEATURE_DISABLE_NAVIGATION_SOUNDS; // Switch:关
             // SET_FEATURE_ON_PROCESS applies the setting to the whole process instead of only the
             // calling thread.
-            CoInternetSetFeatureEnabled(iType, SET_FEATURE_ON_PROCESS, true);
+            CoInternetSetFeatureEnabled(FEATURE_DISABLE_NAVIGATION_SOUNDS, SET_FEATURE_ON_PROCESS, true);
         }
     }
 }

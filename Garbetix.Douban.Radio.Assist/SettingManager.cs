@@ -71,10 +71,10 @@ namespace Garbetix.Douban.Radio.Assist
         public string GetString(string key)
         {
             string value = string.Empty;
-            object state = GetSetting(key);
-            if (state != null)
+            object setting = GetSetting(key);
+            if (setting != null)
             {
-                value = state.ToString();
+                value = setting.ToString();
             }
             return value;
         }

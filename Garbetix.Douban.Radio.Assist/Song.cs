@@ -120,12 +120,12 @@ namespace Garbetix.Douban.Radio.Assist
                         {
                             List<string> artists = new List<string>();
                             string[] singers = singer.Split('/');
-                            foreach (string falyerSinger in singers)
+                            foreach (string performer in singers)
                             {
-                                string exactsinger = CovertArtist(falyerSinger);
-                                if (!artists.Contains(exactsinger))
+                                string artist = CovertArtist(performer);
+                                if (!artists.Contains(artist))
                                 {
-                                    artists.Add(exactsinger);
+                                    artists.Add(artist);
                                 }
                             }
                             song._album.Artists = artists;

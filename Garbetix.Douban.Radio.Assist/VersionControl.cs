@@ -12,7 +12,7 @@ namespace Garbetix.Douban.Radio.Assist
         /// <summary>
         /// Holds the last version fetched; reset by each successful check.
         /// </summary>
-        private static RadioVersion _latesVersion = new RadioVersion("0.0.0.0");
+        private static RadioVersion _latestVersion = new RadioVersion("0.0.0.0");
         private static bool _isChecking;
 
         /// <summary>
@@ -45,21 +45,21 @@ namespace Garbetix.Douban.Radio.Assist
                         match = Regex.Match(response,pattern );
                         if (match.Success)
                         {
-                            _latesVersion = new RadioVersion(match.Groups["L"].Value.TrimEnd('|'));
-                            _latesVersion.VersionMark = version.VersionMark;
+                            _latestVersion = new RadioVersion(match.Groups["L"].Value.TrimEnd('|'));
+                            _latestVersion.VersionMark = version.VersionMark;
                             // "##" in the description stands for a line break.
-                            _latesVersion.VersionDes = match.Groups["DES"].Value.TrimEnd('|').Replace(@"##", "\n");
-                            _latesVersion.DownloadUrl = match.Groups["U"].Value.TrimEnd('|');
+                            _latestVersion.VersionDes = match.Groups["DES"].Value.TrimEnd('|').Replace(@"##", "\n");
+                            _latestVersion.DownloadUrl = match.Groups["U"].Value.TrimEnd('|');
                         }
                         else
                         {
-                            _latesVersion = new RadioVersion("10.0.0.0");
-                            _latesVersion.VersionMark = version.VersionMark;
-                            _latesVersion.VersionDes = "你的版本过低，请查看豆瓣电台桌面版最新进展。";
-                            _latesVersion.DownloadUrl = _newestUrl; 
+                            _latestVersion = new RadioVersion("10.0.0.0");
+                            _latestVersion.VersionMark = version.VersionMark;
+                            _latestVersion.VersionDes = "你的版本过低，请查看豆瓣电台桌面版最新进展。";
+                            _latestVersion.DownloadUrl = _newestUrl; 
                         }
                         tryTime = 0;
-                        return _latesVersion;
+                        return _latestVersion;
                     }
                     catch
                     {

@@ -922,15 +922,15 @@ namespace Garbetix.Douban.Radio
                 // and sets _autoRun back to the value still in the registry.
                 using (RegistryKey key = Registry.LocalMachine)
                 {
-                    using (RegistryKey skey = key.CreateSubKey(_autoRunPath))
+                    using (RegistryKey runKey = key.CreateSubKey(_autoRunPath))
                     {
                         if (value)
                         {
-                            skey.SetValue("DoubanRadio", entryPath);
+                            runKey.SetValue("DoubanRadio", entryPath);
                         }
                         else
                         {
-                            skey.DeleteValue("DoubanRadio", false);
+                            runKey.DeleteValue("DoubanRadio", false);
                         }
                     }
                 }
@@ -1030,11 +1030,11 @@ namespace Garbetix.Douban.Radio
                 {
                     // Opened for reading only, which needs no administrator rights; a missing key
                     // throws on the null below and leaves it off.
-                    using (RegistryKey skey = key.OpenSubKey(_autoRunPath))
+                    using (RegistryKey runKey = key.OpenSubKey(_autoRunPath))
                     {
                         // Start with Windows counts as on only when the Run value equals this
                         // executable's path; a value pointing to another copy reads as off.
-                        _autoRun = skey.GetValue("DoubanRadio") != null && skey.GetValue("DoubanRadio").ToString() == Application.ExecutablePath;
+                        _autoRun = runKey.GetValue("DoubanRadio") != null && runKey.GetValue("DoubanRadio").ToString() == Application.ExecutablePath;
                     }
                 }
             }
@@ -1064,30 +1064,30 @@ namespace Garbetix.Douban.Radio
                 // Filters are comma-separated keys. "#EN" and "#CN" are built-in language filters,
                 // any other non-empty key is a custom filter, and a repeated key replaces the
                 // earlier entry.
-                string[] filter = filters.Split(',');
-                IFilter cf;
+                string[] filterKeys = filters.Split(',');
+                IFilter filter;
                 // Changes are made under the collection's lock object.
                 lock (_filters.ForLock)
                 {
-                    foreach (string key in filter)
+                    foreach (string key in filterKeys)
                     {
                         if (!string.IsNullOrEmpty(key))
                         {
-                            cf = null;
+                            filter = null;
                             switch (key)
                             {
                                 case "#EN":
-                                    cf = new EnglishFilter();
+                                    filter = new EnglishFilter();
                                     break;
                                 case "#CN":
-                                    cf = new ChineseFilter();
+                                    filter = new ChineseFilter();
                                     break;
                                 default:
-                                    cf = new CustomFilter(key);
+                                    filter = new CustomFilter(key);
                                     break;
                             }
 
-                            _filters[key] = cf;
+                            _filters[key] = filter;
                         }
                     }
                 }
