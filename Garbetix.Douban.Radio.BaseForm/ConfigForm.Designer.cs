@@ -860,6 +860,7 @@ namespace Garbetix.Douban.Radio.BaseForm
             this.trackBarOpacity.Size = new System.Drawing.Size(279, 25);
             this.trackBarOpacity.TabIndex = 12;
             this.trackBarOpacity.Value = 100;
+            this.trackBarOpacity.ValueChanged += new System.EventHandler(this.trackBarOpacity_ValueChanged);
             // 
             // comboBoxLanguage
             // 

@@ -342,6 +342,7 @@ namespace Garbetix.Douban.Radio.Tests
                 Get<TextBox>(config, "textBoxFilter").Text = "Live";
                 Call(config, "buttonFilterAdd_Click", config, EventArgs.Empty);
                 Get<TrackBar>(config, "trackBarOpacity").Value = 80;
+                Assert.Equal(0.8, form.Opacity, 2);
                 Get<Button>(config, "buttonConfirm").PerformClick();
 
                 Assert.Equal("Ctrl+Alt+P", StaticResources.SettingManager.GetString(CommandFactory.GetCommand(Command.Play, RadioType.Mhz).ID));
